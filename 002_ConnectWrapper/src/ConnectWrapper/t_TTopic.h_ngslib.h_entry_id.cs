@@ -1,0 +1,116 @@
+using System;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using evteno;
+using ConnectWrapper;
+
+public sealed partial class TopicHandle : IDisposable
+{
+    private unsafe std.fh* pPtr;
+
+    public unsafe TopicHandle(evteno.TTopic* t)
+    {
+        // A 16-byte native block is allocated first and filled by the create call; the same size
+        // must be passed to delete.
+        std.fh* storage = (std.fh*)Module1.@new(16ul);
+        bool constructed = false;
+        std.fh* created;
+        // If the create call throws, constructed stays false and the finally frees the raw block,
+        // so no storage leaks. A null allocation leaves pPtr null.
+        try
+        {
+            created = storage != null ? Module1.CreateTopicPtr(storage, t) : null;
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)storage, 16ul);
+            }
+        }
+        pPtr = created;
+        GC.KeepAlive(this);
+    }
+
+    [SpecialName]
+    public unsafe evteno.TTopic* op_MemberSelection()
+    {
+        // This reads the topic pointer held in the native block without a null check; the pointer
+        // remains owned by the handle.
+        evteno.TTopic* result = *(evteno.TTopic**)pPtr;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            ReleaseOnDispose();
+        }
+        else
+        {
+            ReleaseOnFinalize();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+namespace ConnectWrapper
+{
+    public class TTopic : IDisposable
+    {
+        private bool disposed;
+
+        private unsafe void ReleaseOnFinalize() { }
+        
+        private readonly TopicHandle nativeObject;
+
+        private void FreeNativeResource()
+        {
+        }
+
+	  private void ReleaseOnDispose() { }
+
+        #region IDisposable Members
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // The topic handle is disposed only on the explicit path; the disposed field is never
+            // set, so repeat calls reach the handle again.
+            if (disposing)
+            {
+                try
+                {
+                    return;
+                }
+                finally
+                {
+                    ((IDisposable)this.nativeObject).Dispose();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using evteno;
+using ConnectWrapper;
+
+public sealed partial class TopicStoreHandle : IDisposable
+{
+    private unsafe std.fg* pPtr;
+
+    public unsafe TopicStoreHandle(evteno.TTopicStore* t)
+    {
+        // A 16-byte native block is allocated first and filled by the create call; the same size
+        // must be passed to delete.
+        std.fg* storage = (std.fg*)Module1.@new(16ul);
+        bool constructed = false;
+        std.fg* created;
+        // If the create call throws, constructed stays false and the finally frees the raw block,
+        // so no storage leaks. A null allocation leaves pPtr null.
+        try
+        {
+            created = storage != null ? Module1.CreateTopicStorePtr(storage, t) : null;
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)storage, 16ul);
+            }
+        }
+        pPtr = created;
+        GC.KeepAlive(this);
+    }
+
+    [SpecialName]
+    public unsafe evteno.TTopicStore* op_MemberSelection()
+    {
+        // This reads the store pointer held in the native block without a null check; the pointer
+        // remains owned by the handle.
+        evteno.TTopicStore* result = *(evteno.TTopicStore**)pPtr;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            ReleaseOnDispose();
+        }
+        else
+        {
+            ReleaseOnFinalize();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+namespace ConnectWrapper
+{
+    public class TTopicStore : IDisposable
+    {
+        private void ReleaseOnFinalize() { }
+        private void ReleaseOnDispose() { }
+
+        public unsafe void Reset(evteno.TTopicStore* impl)
+        {
+            // This replaces the store pointer inside the existing handle rather than creating a
+            // new handle. KeepAlive prevents finalization during the native call.
+            this.nativeObject.op_Assign(impl);
+            GC.KeepAlive(this);
+        }
+
+        private void FreeNativeResources()
+        {
+        }
+
+        private readonly TopicStoreHandle nativeObject;
+
+        #region IDisposable Members
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // The store handle is disposed only on the explicit path; the handle finalizes itself
+            // otherwise.
+            if (disposing)
+            {
+                try
+                {
+                    return;
+                }
+                finally
+                {
+                    ((IDisposable)this.nativeObject).Dispose();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+        #endregion
+    }
+}

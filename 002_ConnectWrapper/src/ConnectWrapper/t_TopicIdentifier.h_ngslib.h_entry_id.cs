@@ -1,0 +1,85 @@
+using System;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using evteno;
+using ConnectWrapper;
+
+public sealed partial class IdentifierHandle : IDisposable
+{
+    private unsafe std.fd* pPtr;
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // The disposing flag picks the release path: true for an explicit Dispose call, false for
+        // the finalizer.
+        if (disposing)
+        {
+            ReleaseOnDispose();
+        }
+        else
+        {
+            ReleaseOnFinalize();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        // KeepAlive stops the collector from finalizing this handle while Dispose is still
+        // running.
+        GC.KeepAlive(this);
+    }
+}
+
+namespace ConnectWrapper
+{
+    public class TopicIdentifier : IDisposable
+    {
+        private unsafe void ReleaseOnFinalize()
+        {
+        }
+
+        private void ReleaseOnDispose() { }
+
+        private readonly IdentifierHandle nativeObject;
+
+        private void FreeNativeResources()
+        {
+        }
+
+        #region IDisposable Members
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // The handle is disposed only on the explicit path; when finalizing, the handle runs
+            // its own finalization instead.
+            if (disposing)
+            {
+                try
+                {
+                    return;
+                }
+                finally
+                {
+                    ((IDisposable)this.nativeObject).Dispose();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,1 @@
+[assembly: System.Reflection.AssemblyVersion("4.1.15.0")]
