@@ -8,6 +8,12 @@ namespace ConnectWrapper
     public class XFileList : System.IDisposable
     {
         private readonly System.Collections.Generic.List<XFile> items;
+
+        internal XFileList(System.Collections.Generic.List<XFile> items)
+        {
+            this.items = items;
+        }
+
         public XFile GetItem(int index)
         {
             XFile result = default(XFile);
@@ -40,6 +46,12 @@ namespace ConnectWrapper
     public class XFolderList : System.IDisposable
     {
         private readonly System.Collections.Generic.List<XFolder> items;
+
+        internal XFolderList(System.Collections.Generic.List<XFolder> items)
+        {
+            this.items = items;
+        }
+
         public XFolder GetItem(int index)
         {
             XFolder result = default(XFolder);
@@ -156,6 +168,12 @@ namespace ConnectWrapper
     public class CTopicStoreList : System.IDisposable
     {
         private readonly System.Collections.Generic.List<TTopicStore> items;
+
+        internal CTopicStoreList(System.Collections.Generic.List<TTopicStore> items)
+        {
+            this.items = items;
+        }
+
         public TTopicStore GetItem(int index)
         {
             TTopicStore result = default(TTopicStore);
@@ -190,6 +208,12 @@ namespace ConnectWrapper
     public class TopicSearchResultList : System.IDisposable
     {
         private readonly System.Collections.Generic.List<TopicSearchResult> items;
+
+        internal TopicSearchResultList(System.Collections.Generic.List<TopicSearchResult> items)
+        {
+            this.items = items;
+        }
+
         public TopicSearchResult GetItem(int index)
         {
             TopicSearchResult result = default(TopicSearchResult);
@@ -224,6 +248,12 @@ namespace ConnectWrapper
     public class XTopicList : System.IDisposable
     {
         private readonly System.Collections.Generic.List<XTopic> items;
+
+        internal XTopicList(System.Collections.Generic.List<XTopic> items)
+        {
+            this.items = items;
+        }
+
         public XTopic GetItem(int index)
         {
             XTopic result = default(XTopic);
@@ -265,6 +295,12 @@ namespace ConnectWrapper
     public class CTopicIDList : System.IDisposable
     {
         private readonly System.Collections.Generic.List<long> items;
+
+        internal CTopicIDList(System.Collections.Generic.List<long> items)
+        {
+            this.items = items;
+        }
+
         public int GetCount()
         {
             int result = default(int);

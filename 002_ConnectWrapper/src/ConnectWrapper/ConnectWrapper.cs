@@ -2,7 +2,6 @@ using evteno;
 using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using SecuritySupport;
 using System.Runtime.ExceptionServices;
 
 namespace ConnectWrapper
@@ -341,6 +340,13 @@ namespace ConnectWrapper
             return (long)(*(long*)nativeObject);
         }
 
+        public string GetTopicName() => Module1.ReadString(nativeObject->Name);
+
+        /// <summary>Where the topic is: the names from the store down to its parent.</summary>
+        public string GetTopicPath() => Module1.ReadString(nativeObject->Path);
+
+        public byte[] TopicStoreID() => System.Text.Encoding.ASCII.GetBytes(Module1.GetID(nativeObject->StoreID));
+
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
@@ -367,6 +373,18 @@ namespace ConnectWrapper
     public unsafe class ConnectionInfoListWritable : IDisposable
     {
         private std.ConnectionInfoList* nativeObject;
+
+        public ConnectionInfoListWritable()
+        {
+            nativeObject = (std.ConnectionInfoList*)Module1.@new(24UL);
+        }
+
+        /// <summary>Takes over the native object of the connection.</summary>
+        public void Add(ConnectionInfo connection)
+        {
+            nativeObject->Push(connection.Release());
+            GC.KeepAlive(this);
+        }
 
         private void ConnectionInfoListWritableDestructor() => FreeNativeResources();
 

@@ -79,6 +79,50 @@ namespace ConnectWrapper
         
         private readonly TopicHandle nativeObject;
 
+        public unsafe TTopic() : this(Module1.NewTopic())
+        {
+        }
+
+        internal unsafe TTopic(evteno.TTopic* topic)
+        {
+            nativeObject = new TopicHandle(topic);
+        }
+
+        internal unsafe evteno.TTopic* GetNative() => nativeObject.op_MemberSelection();
+
+        public unsafe byte[] TopicStoreID
+        {
+            get { return System.Text.Encoding.ASCII.GetBytes(Module1.GetID(GetNative()->StoreID)); }
+            set { Module1.SetID(GetNative()->StoreID, System.Text.Encoding.ASCII.GetString(value)); }
+        }
+
+        public unsafe long TopicID
+        {
+            get { return GetNative()->TopicID; }
+            set { GetNative()->TopicID = value; }
+        }
+
+        /// <summary>-1 for the root topic of a store.</summary>
+        public unsafe long ParentTopicID => GetNative()->ParentTopicID;
+
+        public unsafe string Name
+        {
+            get { return Module1.ReadString(GetNative()->Name); }
+            set { Module1.ReplaceString(ref GetNative()->Name, value); }
+        }
+
+        public unsafe int Icon
+        {
+            get { return GetNative()->Icon; }
+            set { GetNative()->Icon = value; }
+        }
+
+        public unsafe int SubType
+        {
+            get { return GetNative()->SubType; }
+            set { GetNative()->SubType = value; }
+        }
+
         private void FreeNativeResource()
         {
         }

@@ -90,6 +90,26 @@ namespace ConnectWrapper
 
         private readonly TopicStoreHandle nativeObject;
 
+        public enum TopicStoreState
+        {
+            LIVE = Module1.LIVE,
+            NOTACCESSIBLE = Module1.NOTACCESSIBLE,
+        }
+
+        internal unsafe TTopicStore(evteno.TTopicStore* store)
+        {
+            nativeObject = new TopicStoreHandle(store);
+        }
+
+        public unsafe byte[] TopicStoreID => System.Text.Encoding.ASCII.GetBytes(Module1.GetID(nativeObject.op_MemberSelection()->StoreID));
+
+        public unsafe string Name => Module1.ReadString(nativeObject.op_MemberSelection()->Name);
+
+        /// <summary>The store file.</summary>
+        public unsafe string FileName => Module1.ReadString(nativeObject.op_MemberSelection()->File);
+
+        public unsafe TopicStoreState State => (TopicStoreState)nativeObject.op_MemberSelection()->State;
+
         #region IDisposable Members
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -50,6 +50,18 @@ namespace ConnectWrapper
 
         private readonly IdentifierHandle nativeObject;
 
+        public TopicIdentifier(byte[] topicStoreUUID, long topicID)
+        {
+            nativeObject = new IdentifierHandle(topicStoreUUID, topicID);
+        }
+
+        public unsafe byte[] TopicStoreUUID => System.Text.Encoding.ASCII.GetBytes(Module1.GetID(nativeObject.op_MemberSelection()->StoreID));
+
+        public unsafe long TopicID => nativeObject.op_MemberSelection()->TopicID;
+
+        /// <summary>The topic as text: the store UUID, a backslash, the topic ID.</summary>
+        public override string ToString() => System.Text.Encoding.ASCII.GetString(TopicStoreUUID) + "\\" + TopicID;
+
         private void FreeNativeResources()
         {
         }

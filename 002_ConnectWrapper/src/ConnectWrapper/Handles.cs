@@ -1,0 +1,92 @@
+using System;
+using ConnectWrapper;
+
+public sealed unsafe partial class TopicHandle
+{
+    ~TopicHandle()
+    {
+        Dispose(false);
+    }
+
+    private void ReleaseOnDispose() => Release();
+
+    private void ReleaseOnFinalize() => Release();
+
+    private void Release()
+    {
+        if (pPtr != null)
+        {
+            Module1.ReleaseTopicPtr(pPtr);
+            Module1.delete((void*)pPtr, 16ul);
+            pPtr = null;
+        }
+    }
+}
+
+public sealed unsafe partial class TopicStoreHandle
+{
+    ~TopicStoreHandle()
+    {
+        Dispose(false);
+    }
+
+    /// <summary>Destroys the store the handle holds and holds impl instead.</summary>
+    public void op_Assign(evteno.TTopicStore* impl)
+    {
+        if (impl != pPtr->Ptr)
+        {
+            Module1.ReleaseTopicStorePtr(pPtr);
+            pPtr->Ptr = impl;
+        }
+        GC.KeepAlive(this);
+    }
+
+    private void ReleaseOnDispose() => Release();
+
+    private void ReleaseOnFinalize() => Release();
+
+    private void Release()
+    {
+        if (pPtr != null)
+        {
+            Module1.ReleaseTopicStorePtr(pPtr);
+            Module1.delete((void*)pPtr, 16ul);
+            pPtr = null;
+        }
+    }
+}
+
+public sealed unsafe partial class IdentifierHandle
+{
+    public IdentifierHandle(byte[] topicStoreUUID, long topicID)
+    {
+        pPtr = (std.fd*)Module1.@new((ulong)sizeof(std.fd));
+        Module1.SetID(pPtr->StoreID, System.Text.Encoding.ASCII.GetString(topicStoreUUID ?? new byte[0]));
+        pPtr->TopicID = topicID;
+    }
+
+    ~IdentifierHandle()
+    {
+        Dispose(false);
+    }
+
+    public std.fd* op_MemberSelection()
+    {
+        std.fd* result = pPtr;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    private void ReleaseOnDispose() => Release();
+
+    private void ReleaseOnFinalize() => Release();
+
+    private void Release()
+    {
+        if (pPtr != null)
+        {
+            Module1.delete((void*)pPtr, (ulong)sizeof(std.fd));
+            pPtr = null;
+        }
+    }
+}
