@@ -70,7 +70,7 @@ namespace Connect.Tests
         /// <summary>Runs SQL on the catalogue beside the engine, as another program would.</summary>
         protected object Sql(string sql, params object[] args)
         {
-            using (var c = new SqliteConnection("Data Source=" + Path.Combine(Dir, "tagging.odb")))
+            using (var c = new SqliteConnection("Data Source=" + Path.Combine(Dir, "tagging.odb") + ";Journal Mode=WAL"))
             {
                 c.Open();
                 using (var command = new SqliteCommand(sql, c))

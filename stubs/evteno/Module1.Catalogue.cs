@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Data;
 using Mono.Data.Sqlite;
 
 internal static unsafe partial class Module1
@@ -50,9 +51,10 @@ internal static unsafe partial class Module1
         string path = CataloguePath;
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         bool created = !File.Exists(path);
-        var connection = new SqliteConnection("Data Source=" + path);
+        // Without a journal mode in the connection string, Open would switch the file back to DELETE.
+        var connection = new SqliteConnection("Data Source=" + path + ";Journal Mode=WAL");
         connection.Open();
-        Execute(connection, "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=10000;");
+        Execute(connection, "PRAGMA busy_timeout=10000;");
         if (created)
         {
             Execute(connection, @"
@@ -70,6 +72,9 @@ PRAGMA user_version = " + CatalogueVersion + ";");
         }
         return connection;
     }
+
+    // Deferred: a transaction takes the write lock only when it first writes.
+    static SqliteTransaction Begin(SqliteConnection connection) => connection.BeginTransaction(IsolationLevel.ReadCommitted);
 
     static SqliteCommand Command(SqliteConnection connection, string sql, object[] args)
     {
@@ -122,7 +127,7 @@ PRAGMA user_version = " + CatalogueVersion + ";");
             return work(((Session)GCHandle.FromIntPtr(logicalSession->Handle).Target).Connection);
         }
         using (var connection = Open())
-        using (var transaction = connection.BeginTransaction())
+        using (var transaction = Begin(connection))
         {
             T result = work(connection);
             Commit(transaction, logicalSession != null && logicalSession->Write != 0);
@@ -162,7 +167,7 @@ PRAGMA user_version = " + CatalogueVersion + ";");
             return;
         }
         var session = new Session { Connection = Open(), Write = logicalSession->Write != 0 };
-        session.Transaction = session.Connection.BeginTransaction();
+        session.Transaction = Begin(session.Connection);
         logicalSession->Handle = GCHandle.ToIntPtr(GCHandle.Alloc(session));
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the native topic-store engine "evteno": topic stores and the topic tree in each.
-// Every store has one root topic (ParentID -1) named like the store; topic IDs are unique in the
-// catalogue.
+// The root topic of a store has the ID -1 and the store's name; the topics at the root have
+// ParentID -1. Other topic IDs are unique in the catalogue.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +11,7 @@ internal static unsafe partial class Module1
 {
     internal const int LIVE = 0;
     internal const int NOTACCESSIBLE = 1;
+    internal const long RootID = -1;
 
     internal sealed class StoreRow
     {
@@ -43,7 +44,7 @@ internal static unsafe partial class Module1
         native->State = store.State;
     }
 
-    /// <summary>Registers a store file: a new store with its root topic.</summary>
+    /// <summary>Registers a store file as a new store.</summary>
     internal static int Import(string file, evteno.ILogicalSession* logicalSession)
     {
         if (string.IsNullOrEmpty(file) || !File.Exists(file))
@@ -60,7 +61,6 @@ internal static unsafe partial class Module1
                 return Exists;
             }
             Execute(c, "INSERT INTO Stores (ID, Name, File) VALUES (@p0, @p1, @p2)", id, name, path);
-            Execute(c, "INSERT INTO Topics (StoreID, ParentID, Name) VALUES (@p0, -1, @p1)", id, name);
             return OK;
         });
         storeCache = null;
@@ -78,9 +78,18 @@ internal static unsafe partial class Module1
         return changed == 1 ? OK : NotFound;
     }
 
-    static int ReadTopic(SqliteConnection c, evteno.TTopic* topic, string sqlWhere, params object[] args)
+    static bool TopicOrRootExists(SqliteConnection c, string storeID, long topicID)
     {
-        var rows = Rows(c, "SELECT ID, ParentID, StoreID, Name, Icon, SubType FROM Topics WHERE " + sqlWhere, args);
+        return topicID == RootID
+            ? Scalar(c, "SELECT ID FROM Stores WHERE ID = @p0", storeID) != null
+            : Scalar(c, "SELECT ID FROM Topics WHERE StoreID = @p0 AND ID = @p1", storeID, topicID) != null;
+    }
+
+    static int ReadTopic(SqliteConnection c, evteno.TTopic* topic, string storeID, long topicID)
+    {
+        var rows = topicID == RootID
+            ? Rows(c, "SELECT -1, -1, ID, Name, 0, 0 FROM Stores WHERE ID = @p0", storeID)
+            : Rows(c, "SELECT ID, ParentID, StoreID, Name, Icon, SubType FROM Topics WHERE StoreID = @p0 AND ID = @p1", storeID, topicID);
         if (rows.Count == 0)
         {
             return NotFound;
@@ -97,12 +106,12 @@ internal static unsafe partial class Module1
 
     internal static int GetTopic(string storeID, long topicID, evteno.TTopic* topic, evteno.ILogicalSession* logicalSession)
     {
-        return Run(logicalSession, c => ReadTopic(c, topic, "StoreID = @p0 AND ID = @p1", storeID, topicID));
+        return Run(logicalSession, c => ReadTopic(c, topic, storeID, topicID));
     }
 
     internal static int GetRoot(string storeID, evteno.TTopic* topic, evteno.ILogicalSession* logicalSession)
     {
-        return Run(logicalSession, c => ReadTopic(c, topic, "StoreID = @p0 AND ParentID = -1", storeID));
+        return Run(logicalSession, c => ReadTopic(c, topic, storeID, RootID));
     }
 
     /// <summary>Adds a topic named name under the parent topic; the new ID comes back.</summary>
@@ -113,7 +122,7 @@ internal static unsafe partial class Module1
         long parentID = parent->TopicID;
         int result = string.IsNullOrEmpty(name) ? Invalid : Run(logicalSession, c =>
         {
-            if (Scalar(c, "SELECT ID FROM Topics WHERE StoreID = @p0 AND ID = @p1", storeID, parentID) == null)
+            if (!TopicOrRootExists(c, storeID, parentID))
             {
                 return NotFound;
             }
@@ -138,21 +147,16 @@ internal static unsafe partial class Module1
         return changed == 1 ? OK : NotFound;
     }
 
-    /// <summary>Deletes a topic that is not a root, its subtree and their connections.</summary>
+    /// <summary>Deletes a topic, its subtree and their connections; the root stays.</summary>
     internal static int DeleteTopic(evteno.TTopic* topic, evteno.ILogicalSession* logicalSession)
     {
         string storeID = GetID(topic->StoreID);
         long topicID = topic->TopicID;
         return Run(logicalSession, c =>
         {
-            object parent = Scalar(c, "SELECT ParentID FROM Topics WHERE StoreID = @p0 AND ID = @p1", storeID, topicID);
-            if (parent == null)
+            if (Scalar(c, "SELECT ID FROM Topics WHERE StoreID = @p0 AND ID = @p1", storeID, topicID) == null)
             {
                 return NotFound;
-            }
-            if ((long)parent == -1)
-            {
-                return Invalid;
             }
             const string subtree = "WITH RECURSIVE Sub(ID) AS (SELECT @p0 UNION SELECT t.ID FROM Topics t JOIN Sub ON t.ParentID = Sub.ID) ";
             Execute(c, subtree + "DELETE FROM Connections WHERE TopicID IN (SELECT ID FROM Sub)", topicID);
@@ -165,16 +169,16 @@ internal static unsafe partial class Module1
     {
         return Run(logicalSession, c =>
         {
-            if (Scalar(c, "SELECT ID FROM Topics WHERE StoreID = @p0 AND ID = @p1", storeID, topicID) == null)
+            if (!TopicOrRootExists(c, storeID, topicID))
             {
                 return NotFound;
             }
-            children.AddRange(Rows(c, "SELECT ID FROM Topics WHERE ParentID = @p0 ORDER BY Name, ID", topicID).Select(r => (long)r[0]));
+            children.AddRange(Rows(c, "SELECT ID FROM Topics WHERE StoreID = @p0 AND ParentID = @p1 ORDER BY Name, ID", storeID, topicID).Select(r => (long)r[0]));
             return OK;
         });
     }
 
-    /// <summary>The IDs from the store's root down to the topic.</summary>
+    /// <summary>The IDs from the store's root (-1) down to the topic.</summary>
     internal static int GetTopicPath(string storeID, long topicID, List<long> path, evteno.ILogicalSession* logicalSession)
     {
         return Run(logicalSession, c => PathOf(c, storeID, topicID, path));
@@ -182,36 +186,36 @@ internal static unsafe partial class Module1
 
     static int PathOf(SqliteConnection c, string storeID, long topicID, List<long> path)
     {
-        var ids = new List<long>();
-        long id = topicID;
-        while (id != -1)
+        if (!TopicOrRootExists(c, storeID, topicID))
         {
-            object parent = Scalar(c, "SELECT ParentID FROM Topics WHERE StoreID = @p0 AND ID = @p1", storeID, id);
-            if (parent == null || ids.Contains(id))
-            {
-                return NotFound;
-            }
-            ids.Insert(0, id);
-            id = (long)parent;
+            return NotFound;
         }
+        var ids = new List<long>();
+        for (long id = topicID; id != RootID && !ids.Contains(id); id = (long)Scalar(c, "SELECT ParentID FROM Topics WHERE ID = @p0", id))
+        {
+            ids.Insert(0, id);
+        }
+        ids.Insert(0, RootID);
         path.AddRange(ids);
         return OK;
     }
 
     /// <summary>
-    /// The topics of a store (the root aside) whose name starts with the text, ignoring case; each
+    /// The topics of a store whose name starts with the text, ignoring case; each
     /// result carries its location, the names from the store down to its parent.
     /// </summary>
     internal static int SearchTopics(string storeID, string text, List<IntPtr> results, evteno.ILogicalSession* logicalSession)
     {
         return Run(logicalSession, c =>
         {
-            var rows = Rows(c, "SELECT ID, ParentID, Name FROM Topics WHERE StoreID = @p0 AND ParentID <> -1 AND lower(substr(Name, 1, length(@p1))) = lower(@p1) ORDER BY Name, ID", storeID, text ?? "");
+            var rows = Rows(c, "SELECT ID, ParentID, Name FROM Topics WHERE StoreID = @p0 AND lower(substr(Name, 1, length(@p1))) = lower(@p1) ORDER BY Name, ID", storeID, text ?? "");
             foreach (object[] row in rows)
             {
                 var path = new List<long>();
                 PathOf(c, storeID, (long)row[1], path);
-                string location = string.Join("\\", path.Select(id => (string)Scalar(c, "SELECT Name FROM Topics WHERE ID = @p0", id)));
+                string location = string.Join("\\", path.Select(id => (string)(id == RootID
+                    ? Scalar(c, "SELECT Name FROM Stores WHERE ID = @p0", storeID)
+                    : Scalar(c, "SELECT Name FROM Topics WHERE ID = @p0", id))));
                 var result = (evteno.TTopicSearchResult*)@new((ulong)sizeof(evteno.TTopicSearchResult));
                 result->TopicID = (long)row[0];
                 SetID(result->StoreID, storeID);
@@ -229,11 +233,15 @@ internal static unsafe partial class Module1
         return Run(logicalSession, c =>
         {
             long id = targetTopicID;
-            for (int depth = 0; id != -1 && depth < 10000; depth++)
+            for (int depth = 0; depth < 10000; depth++)
             {
                 if (id == sourceTopicID)
                 {
                     return 1;
+                }
+                if (id == RootID)
+                {
+                    return 0;
                 }
                 object parent = Scalar(c, "SELECT ParentID FROM Topics WHERE ID = @p0", id);
                 if (parent == null)
