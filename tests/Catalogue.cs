@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using Connect.Common;
 using ConnectWrapper;
+using Microsoft.Win32;
 using Mono.Data.Sqlite;
 
 namespace Connect.Tests
@@ -82,5 +85,26 @@ namespace Connect.Tests
         }
 
         protected static void Assert0(int result) => Xunit.Assert.Equal(0, result);
+    }
+
+    /// <summary>A catalogue used through DataModel, with no default store set yet.</summary>
+    public class ModelCatalogue : Catalogue
+    {
+        protected readonly DataModel model = (DataModel)DataModel.Instance();
+
+        public ModelCatalogue()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\Connect4Office\\Word", false);
+            model.InitDal(1031);
+        }
+
+        /// <summary>Imports a store and makes it the default.</summary>
+        protected ITopicStore DefaultStore(string name)
+        {
+            byte[] id = Import(name);
+            ITopicStore store = model.TopicStores.Single(s => s.TopicStoreID.SequenceEqual(id));
+            store.MakeDefault();
+            return store;
+        }
     }
 }

@@ -5,31 +5,13 @@ using System.Linq;
 using System.Threading;
 using Connect.Common;
 using ConnectWrapper;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Connect.Tests
 {
     [Collection("Registry")]
-    public class DataModelTests : Catalogue
+    public class DataModelTests : ModelCatalogue
     {
-        protected readonly DataModel model = (DataModel)DataModel.Instance();
-
-        public DataModelTests()
-        {
-            Registry.CurrentUser.DeleteSubKeyTree("Software\\Connect4Office\\Word", false);
-            model.InitDal(1031);
-        }
-
-        /// <summary>Imports a store through the DataModel's own Dal and makes it the default.</summary>
-        protected ITopicStore DefaultStore(string name)
-        {
-            byte[] id = Import(name);
-            ITopicStore store = model.TopicStores.Single(s => s.TopicStoreID.SequenceEqual(id));
-            store.MakeDefault();
-            return store;
-        }
-
         [Fact]
         public void TopicStoresListsLiveStoresAndTheDefault()
         {

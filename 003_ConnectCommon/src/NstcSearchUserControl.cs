@@ -141,8 +141,8 @@ namespace Connect.Common
         private void ClearSearchResults()
         {
             virtualListViewItems.Clear();
+            // VirtualListSize 0 empties the virtual list; Items.Clear() is refused in virtual mode.
             listViewSearchResults.VirtualListSize = 0;
-            listViewSearchResults.Items.Clear();
         }
 
         private void FillSearchResults(TopicSearchResultList aList)
