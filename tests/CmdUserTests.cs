@@ -67,13 +67,28 @@ namespace Connect.Tests
             }
         }
 
+        /// <summary>What ODB-VIEW reports for the catalogue, its shared memory and its log, in order.</summary>
+        static string[] OdbReports()
+        {
+            string dir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\t4w\.db\";
+            return new[] { "tagging.odb", "tagging.odb-shm", "tagging.odb-wal" }.Select(f => ViewFileSecurity(dir + f).Trim()).ToArray();
+        }
+
+        static void AssertReports(string output)
+        {
+            int at = 0;
+            foreach (string report in OdbReports())
+            {
+                at = output.IndexOf(report, at, StringComparison.Ordinal);
+                Assert.True(at >= 0, output);
+                at += report.Length;
+            }
+        }
+
         [Fact]
         public void OdbViewReportsTheThreeCatalogueFiles()
         {
-            string output = Run("ODB-VIEW", "x");
-            string expected = ViewFileSecurity("/nonexistent/tagging.odb");
-            int blocks = output.Split('\n').Count(l => l.Trim().Length > 0 && (l.Contains("tagging.odb") || l.Contains(expected.Trim())));
-            Assert.Equal(3, blocks);
+            AssertReports(Run("ODB-VIEW", "x"));
         }
 
         [Fact]
@@ -81,11 +96,11 @@ namespace Connect.Tests
         {
             string withP = Run("", "px");
             Assert.Contains("Enter support key: ", withP);
-            Assert.True(withP.Split('\n').Length >= 4);
+            AssertReports(withP);
 
             string withOther = Run("", "q");
             Assert.Contains("Enter support key: ", withOther);
-            Assert.Single(withOther.Split('\n'), l => l.Trim().Length > 0);
+            Assert.DoesNotContain(OdbReports()[0], withOther);
         }
 
         [Fact]

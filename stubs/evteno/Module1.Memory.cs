@@ -57,14 +57,12 @@ internal static unsafe partial class Module1
     internal static std.fh* CreateTopicPtr(std.fh* storage, evteno.TTopic* t)
     {
         storage->Ptr = t;
-        storage->Owner = 1;
         return storage;
     }
 
     internal static std.fg* CreateTopicStorePtr(std.fg* storage, evteno.TTopicStore* t)
     {
         storage->Ptr = t;
-        storage->Owner = 1;
         return storage;
     }
 

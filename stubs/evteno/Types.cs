@@ -11,18 +11,16 @@ public struct HWND__
 
 namespace std
 {
-    /// <summary>Smart pointer to a TTopic: the pointer, then its owner flag.</summary>
+    /// <summary>Smart pointer to a TTopic.</summary>
     public unsafe struct fh
     {
         public evteno.TTopic* Ptr;
-        public long Owner;
     }
 
     /// <summary>Smart pointer to a TTopicStore.</summary>
     public unsafe struct fg
     {
         public evteno.TTopicStore* Ptr;
-        public long Owner;
     }
 
     /// <summary>A topic identifier: store UUID (38 characters) and topic ID.</summary>

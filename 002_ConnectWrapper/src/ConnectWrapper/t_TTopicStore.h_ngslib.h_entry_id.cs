@@ -105,9 +105,6 @@ namespace ConnectWrapper
 
         public unsafe string Name => Module1.ReadString(nativeObject.op_MemberSelection()->Name);
 
-        /// <summary>The store file.</summary>
-        public unsafe string FileName => Module1.ReadString(nativeObject.op_MemberSelection()->File);
-
         public unsafe TopicStoreState State => (TopicStoreState)nativeObject.op_MemberSelection()->State;
 
         #region IDisposable Members
