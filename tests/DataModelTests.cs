@@ -74,6 +74,12 @@ namespace Connect.Tests
             ITopic created = model.CreateOrGetOnDefaultLocation("Acme");
             Assert.NotEqual(acme, created);
             Assert.True(model.IsOnDefaultLocation(created));
+
+            // The default store's file is gone: no LIVE store carries the default flag any more.
+            File.Delete(Path.Combine(Dir, "Projects.jdb"));
+            model.Native.Refresh();
+            Assert.Null(model.DefaultTopicStore);
+            Assert.Equal(customers, model.CreateOrGetOnDefaultLocation("Customers"));
         }
 
         [Fact]

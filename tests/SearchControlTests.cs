@@ -84,6 +84,18 @@ namespace Connect.Tests
         }
 
         [Fact]
+        public void ClosingTheFormDuringASearchEndsTheSearchQuietly()
+        {
+            var form = new Form();
+            NstcSearchUserControl control = ShowControl(form);
+            Field<TextBox>(control, "textBoxSearchText").Text = "inv";
+            var search = Field<System.Threading.Thread>(control, "previousThread");
+            form.Close();
+            Assert.True(control.IsDisposed);
+            PumpUntil(() => !search.IsAlive);
+        }
+
+        [Fact]
         public void ClickingAColumnSortsFlipsAndShowsTheOrder()
         {
             using (var form = new Form())

@@ -211,14 +211,15 @@ namespace Connect.Common
 
         /// <summary>
         /// True only when the topic is in the default store and has no parent (ParentTopicID -1),
-        /// i.e. sits at root level. Needs a LIVE default store, since DefaultTopicStore is
-        /// dereferenced.
+        /// i.e. sits at root level. The default store is resolved as FindTopic resolves it, from
+        /// the native default path; without one the topic is not on the default location.
         /// </summary>
         public bool IsOnDefaultLocation(ITopic topic)
         {
             bool isDefault = false;
             byte[] topicStoreID = topic.TopicStoreID;
-            if (topicStoreID.SequenceEqual(DefaultTopicStore.TopicStoreID))
+            ITopicStore defaultTopicStore = EnsureDefaultTopicStoreWithRefresh;
+            if (defaultTopicStore != null && topicStoreID.SequenceEqual(defaultTopicStore.TopicStoreID))
             {
                 using (ILogicalSession ls = new LogicalSessionRead())
                 using (TTopic ttopic = new TTopic())

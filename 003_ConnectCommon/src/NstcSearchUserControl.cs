@@ -108,7 +108,8 @@ namespace Connect.Common
         /// <summary>
         /// Runs on a worker thread, so anything touching controls goes through Invoke. Results from
         /// all LIVE stores are collected first. VirtualListSize is set only once at the end, so
-        /// rows appear only after every store has been searched. An abort ends the search quietly.
+        /// rows appear only after every store has been searched. An abort, or the control closing,
+        /// ends the search quietly.
         /// </summary>
         private void DoSearch(object obj)
         {
@@ -126,15 +127,20 @@ namespace Connect.Common
                     // final size matches the list.
                     totalFound += foundTopics.GetCount();
                 }
-                // Re-applies the user's sort to the fresh results before they are shown.
+                // Re-applies the user's sort to the fresh results before they are shown, on the UI thread
+                // where a column click sorts the same list.
                 if (lvwColumnSorterSearchResults.Order != SortOrder.None)
                 {
-                    virtualListViewItems.Sort(lvwColumnSorterSearchResults);
+                    this.Invoke((MethodInvoker)(() => virtualListViewItems.Sort(lvwColumnSorterSearchResults)));
                 }
                 this.Invoke((MethodInvoker)(() => listViewSearchResults.VirtualListSize = totalFound));
             }
             catch (ThreadAbortException)
             {
+            }
+            catch (InvalidOperationException) when (!IsHandleCreated)
+            {
+                // The control was closed during the search: Invoke has no window to run on.
             }
         }
 

@@ -157,21 +157,25 @@ namespace Connect.Common
                 offset = 4;
             }
 
-            // The return value is not checked. If the call fails, the buffer stays all NUL
-            // characters and the result is a string of NULs rather than an empty string. The
-            // buffer holds 4096 characters, which limits how long the short name can be.
-            ViewModel.GetShortPathName(src + compare, name, length);
+            // The call returns the length of the short name, or 0 when it fails; then the path is
+            // returned as it was. The buffer holds 4096 characters, which limits how long the short
+            // name can be.
+            int shortLength = (int)ViewModel.GetShortPathName(src + compare, name, length);
+            if (shortLength == 0)
+            {
+                return path;
+            }
             string result;
             if (path.Substring(0, 2) == "\\\\")
             {
                 // Offset 7 removes "\\?\UNC" from the result, leaving "\srv\...". One backslash is
                 // added back so the result reads "\\srv\..." again.
-                result = "\\" + new string(name).Substring(offset);
+                result = "\\" + new string(name, 0, shortLength).Substring(offset);
             }
             else
             {
                 // Offset 4 removes the "\\?\" prefix that the API keeps in its result.
-                result = new string(name).Substring(offset);
+                result = new string(name, 0, shortLength).Substring(offset);
             }
             return result;
         }
@@ -284,7 +288,7 @@ namespace Connect.Common
         {
             Icon icon = null;
             IntPtr pidl = IntPtr.Zero;
-            // The returned pidl is never freed here. Its result code is ignored, so a failed
+            // The returned pidl is freed after use. Its result code is ignored, so a failed
             // lookup passes IntPtr.Zero on to SHGetFileInfo.
             ShellAPI.SHGetSpecialFolderLocation(IntPtr.Zero, ShellAPI.CSIDL.NETWORK, out pidl);
             ShellAPI.SHFILEINFO shfi = new ShellAPI.SHFILEINFO();
@@ -300,6 +304,7 @@ namespace Connect.Common
                 icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
                 DestroyIcon(shfi.hIcon);
             }
+            Marshal.FreeCoTaskMem(pidl);
             return icon;
         }
 
@@ -324,6 +329,7 @@ namespace Connect.Common
 
                 DestroyIcon(shfi.hIcon);
             }
+            Marshal.FreeCoTaskMem(pidl);
             return iconIndex;
         }
 
@@ -374,6 +380,7 @@ namespace Connect.Common
 
                 DestroyIcon(shfi.hIcon);
             }
+            Marshal.FreeCoTaskMem(pidl);
             return iconIndex;
         }
 
