@@ -327,13 +327,19 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe ATL.CHandle* MoveHandleFrom(ATL.CHandle* a, ATL.CHandle* h)
     {
-        // The source is cleared before the target is written. After the move, only the target owns
-        // the handle, and a move onto itself keeps the value.
+        // A handle the target already owns is closed first. The source is cleared before the
+        // target is written. After the move, only the target owns the handle, and a move onto
+        // itself keeps the value.
+        if (a != h && a->m_h != null)
+            CloseHandle(a->m_h);
         void* temp = h->m_h;
         h->m_h = null;
         a->m_h = temp;
         return a;
     }
+
+    [DllImport("kernel32.dll")]
+    static extern unsafe int CloseHandle(void* hObject);
 
     internal static unsafe void AttachHandle(ATL.CHandle* a, void* h)
     {
@@ -751,9 +757,9 @@ internal partial class Module1
 
     internal static unsafe int AddInt32Checked(int* ptResult, int tLeft, int tRight)
     {
-        // This test covers only overflow past int.MaxValue. The subtraction itself can wrap when
-        // tLeft is negative, so it is not a general signed bound check.
-        if ((int.MaxValue - tLeft) < tRight)
+        // The bound is taken from the sign of tRight, so the subtraction itself cannot wrap:
+        // a positive tRight can pass int.MaxValue, a negative one int.MinValue.
+        if (tRight > 0 ? tLeft > int.MaxValue - tRight : tLeft < int.MinValue - tRight)
         {
             return unchecked((int)(0x80070216));
         }

@@ -551,8 +551,8 @@ namespace ConnectWrapper
                 key = currentUser.CreateSubKey("Software\\Connect4Office\\Word");
             }
 
-            // The key is not closed or disposed here.
             key.SetValue("DefaultTopicStoreID", defaultTopicStore);
+            key.Close();
         }
 
         // InTree - returns whether the target topic is in the source topic's topic tree

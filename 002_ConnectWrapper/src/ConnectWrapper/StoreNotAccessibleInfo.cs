@@ -47,8 +47,8 @@ namespace ConnectWrapper
 		}
 
 		/// <summary>
-		/// With disposing true only managed resources are released and native ones only when false,
-		/// so explicit Dispose never reaches ReleaseNativeResources.
+		/// Managed resources are released only with disposing true; native ones are released either
+		/// way, so explicit Dispose reaches ReleaseNativeResources too.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -57,10 +57,7 @@ namespace ConnectWrapper
 			{
 				this.ReleaseManagedResources();
 			}
-			else
-			{
-				this.ReleaseNativeResources();
-			}
+			this.ReleaseNativeResources();
 		}
 
 		/// <summary>
