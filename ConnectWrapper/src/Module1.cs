@@ -843,25 +843,25 @@ internal partial class Module1
         return ((*_Left) < (*_Right)) ? _Right : _Left;
     }
 
-    internal static unsafe evteno.DualTopicIdentifier_* GetDualTopicIdentifier(std.fd* a)
+    internal static unsafe evteno.DualTopicIdentifier_* GetDualTopicIdentifier(std.DualTopicIdentifierPtr* a)
     {
         return a->_Myval;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNullFd(std.fd* _Left, void* __unnamed001)
+    internal static unsafe bool IsNullDualTopicIdentifierPtr(std.DualTopicIdentifierPtr* _Left, void* __unnamed001)
     {
         // Returns true when the held pointer is set, not when it is null.
         return _Left->_Myval != null;
     }
 
-    internal static unsafe evteno.Flap* GetFlap(std.fe* a)
+    internal static unsafe evteno.Flap* GetFlap(std.FlapPtr* a)
     {
         return a->_Myval;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNullFg(std.fg* _Left, void* __unnamed001)
+    internal static unsafe bool IsNullTopicStorePtr(std.TopicStorePtr* _Left, void* __unnamed001)
     {
         // Also true when the pointer is non-null.
         return _Left->_Myval != null;

@@ -54,20 +54,20 @@ internal static unsafe partial class Module1
         return Encoding.ASCII.GetString(source, n);
     }
 
-    internal static std.fh* CreateTopicPtr(std.fh* storage, evteno.TTopic* t)
+    internal static std.TopicPtr* CreateTopicPtr(std.TopicPtr* storage, evteno.TTopic* t)
     {
         storage->Ptr = t;
         return storage;
     }
 
-    internal static std.fg* CreateTopicStorePtr(std.fg* storage, evteno.TTopicStore* t)
+    internal static std.TopicStorePtr* CreateTopicStorePtr(std.TopicStorePtr* storage, evteno.TTopicStore* t)
     {
         storage->Ptr = t;
         return storage;
     }
 
     /// <summary>Destroys the topic the smart pointer owns; the pointer's own block stays.</summary>
-    internal static void ReleaseTopicPtr(std.fh* p)
+    internal static void ReleaseTopicPtr(std.TopicPtr* p)
     {
         if (p->Ptr != null)
         {
@@ -77,7 +77,7 @@ internal static unsafe partial class Module1
         }
     }
 
-    internal static void ReleaseTopicStorePtr(std.fg* p)
+    internal static void ReleaseTopicStorePtr(std.TopicStorePtr* p)
     {
         if (p->Ptr != null)
         {

@@ -12,19 +12,22 @@ public struct HWND__
 namespace std
 {
     /// <summary>Smart pointer to a TTopic.</summary>
-    public unsafe struct fh
+    public unsafe struct TopicPtr
     {
         public evteno.TTopic* Ptr;
     }
 
     /// <summary>Smart pointer to a TTopicStore.</summary>
-    public unsafe struct fg
+    public unsafe struct TopicStorePtr
     {
         public evteno.TTopicStore* Ptr;
     }
 
-    /// <summary>A topic identifier: store UUID (38 characters) and topic ID.</summary>
-    public unsafe struct fd
+    /// <summary>
+    /// Smart pointer to a topic identifier; here it holds the identifier itself: store UUID (38
+    /// characters) and topic ID.
+    /// </summary>
+    public unsafe struct DualTopicIdentifierPtr
     {
         public fixed byte StoreID[40];
         public long TopicID;

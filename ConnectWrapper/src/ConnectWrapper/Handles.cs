@@ -60,7 +60,7 @@ public sealed unsafe partial class IdentifierHandle
 {
     public IdentifierHandle(byte[] topicStoreUUID, long topicID)
     {
-        pPtr = (std.fd*)Module1.@new((ulong)sizeof(std.fd));
+        pPtr = (std.DualTopicIdentifierPtr*)Module1.@new((ulong)sizeof(std.DualTopicIdentifierPtr));
         Module1.SetID(pPtr->StoreID, System.Text.Encoding.ASCII.GetString(topicStoreUUID ?? new byte[0]));
         pPtr->TopicID = topicID;
     }
@@ -70,9 +70,9 @@ public sealed unsafe partial class IdentifierHandle
         Dispose(false);
     }
 
-    public std.fd* op_MemberSelection()
+    public std.DualTopicIdentifierPtr* op_MemberSelection()
     {
-        std.fd* result = pPtr;
+        std.DualTopicIdentifierPtr* result = pPtr;
         GC.KeepAlive(this);
         return result;
     }
@@ -85,7 +85,7 @@ public sealed unsafe partial class IdentifierHandle
     {
         if (pPtr != null)
         {
-            Module1.delete((void*)pPtr, (ulong)sizeof(std.fd));
+            Module1.delete((void*)pPtr, (ulong)sizeof(std.DualTopicIdentifierPtr));
             pPtr = null;
         }
     }

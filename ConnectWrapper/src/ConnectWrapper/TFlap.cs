@@ -11,7 +11,7 @@ using ConnectWrapper;
 
 public sealed partial class FlapHandle : IDisposable
 {
-    private unsafe std.fe* pPtr;
+    private unsafe std.FlapPtr* pPtr;
 
     [SpecialName]
     public unsafe evteno.Flap* op_MemberSelection()

@@ -11,15 +11,15 @@ using ConnectWrapper;
 
 public sealed partial class TopicHandle : IDisposable
 {
-    private unsafe std.fh* pPtr;
+    private unsafe std.TopicPtr* pPtr;
 
     public unsafe TopicHandle(evteno.TTopic* t)
     {
         // A 16-byte native block is allocated first and filled by the create call; the same size
         // must be passed to delete.
-        std.fh* storage = (std.fh*)Module1.@new(16ul);
+        std.TopicPtr* storage = (std.TopicPtr*)Module1.@new(16ul);
         bool constructed = false;
-        std.fh* created;
+        std.TopicPtr* created;
         // If the create call throws, constructed stays false and the finally frees the raw block,
         // so no storage leaks. A null allocation leaves pPtr null.
         try

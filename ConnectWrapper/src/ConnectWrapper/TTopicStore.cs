@@ -11,15 +11,15 @@ using ConnectWrapper;
 
 public sealed partial class TopicStoreHandle : IDisposable
 {
-    private unsafe std.fg* pPtr;
+    private unsafe std.TopicStorePtr* pPtr;
 
     public unsafe TopicStoreHandle(evteno.TTopicStore* t)
     {
         // A 16-byte native block is allocated first and filled by the create call; the same size
         // must be passed to delete.
-        std.fg* storage = (std.fg*)Module1.@new(16ul);
+        std.TopicStorePtr* storage = (std.TopicStorePtr*)Module1.@new(16ul);
         bool constructed = false;
-        std.fg* created;
+        std.TopicStorePtr* created;
         // If the create call throws, constructed stays false and the finally frees the raw block,
         // so no storage leaks. A null allocation leaves pPtr null.
         try

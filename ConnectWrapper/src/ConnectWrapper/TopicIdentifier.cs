@@ -11,7 +11,7 @@ using ConnectWrapper;
 
 public sealed partial class IdentifierHandle : IDisposable
 {
-    private unsafe std.fd* pPtr;
+    private unsafe std.DualTopicIdentifierPtr* pPtr;
 
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

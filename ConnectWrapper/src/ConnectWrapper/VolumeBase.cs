@@ -12,15 +12,15 @@ using ConnectWrapper;
 
 public sealed partial class VolumeBaseMapHandle : IDisposable
 {
-    private unsafe std.ff* pPtr;
+    private unsafe std.VolumeBaseMapPtr* pPtr;
 
     public unsafe VolumeBaseMapHandle(VolumeBaseMapInfo* t)
     {
         // A 16-byte native block is allocated first and filled by the create call; the same size
         // must be passed to delete.
-        std.ff* storage = (std.ff*)Module1.@new(16ul);
+        std.VolumeBaseMapPtr* storage = (std.VolumeBaseMapPtr*)Module1.@new(16ul);
         bool constructed = false;
-        std.ff* created;
+        std.VolumeBaseMapPtr* created;
         // If the create call throws, constructed stays false and the finally frees the raw block,
         // so no storage leaks. A null allocation leaves pPtr null.
         try
