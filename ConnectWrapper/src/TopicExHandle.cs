@@ -35,7 +35,7 @@ public unsafe sealed partial class TopicExHandle : IDisposable
             // so the allocation does not leak.
             if(!finished)
             {
-                Module1.delete((void *)memory, 16UL);
+                Module1.delete(memory, 16UL);
             }
         }
         // When the allocation returned null, pPtr stays null and any later member selection

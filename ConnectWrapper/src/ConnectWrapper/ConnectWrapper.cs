@@ -151,10 +151,9 @@ namespace ConnectWrapper
             evteno.FolderPlaceHolder* tmp = nativeObject;
             if (tmp != null)
             {
-                evteno.FolderPlaceHolder* p = tmp;
-                p->Destructor();
+                tmp->Destructor();
                 // The size passed to delete must match the 72 bytes of the native object.
-                Module1.delete((void*)p, 72UL);
+                Module1.delete(tmp, 72UL);
                 nativeObject = null;
             }
         }
@@ -214,9 +213,8 @@ namespace ConnectWrapper
             evteno.FilePlaceHolder* tmp = nativeObject;
             if (tmp != null)
             {
-                evteno.FilePlaceHolder* p = tmp;
-                p->Destructor();
-                Module1.delete((void*)p, 72UL);
+                tmp->Destructor();
+                Module1.delete(tmp, 72UL);
                 nativeObject = null;
             }
         }
@@ -337,7 +335,7 @@ namespace ConnectWrapper
         public long GetTopicID()
         {
             // The topic ID is read as the first 64-bit field of the native search result.
-            return (long)(*(long*)nativeObject);
+            return *(long*)nativeObject;
         }
 
         public string GetTopicName() => Module1.ReadString(nativeObject->Name);
@@ -401,10 +399,9 @@ namespace ConnectWrapper
             std.ConnectionInfoList* tmp = nativeObject;
             if (tmp != null)
             {
-                std.ConnectionInfoList* p = tmp;
-                p->Destructor();
+                tmp->Destructor();
                 // The size passed to delete must match the 24 bytes of the native list.
-                Module1.delete((void*)p, 24UL);
+                Module1.delete(tmp, 24UL);
                 nativeObject = null;
             }
         }
@@ -451,10 +448,9 @@ namespace ConnectWrapper
             evteno.TComment* tmp = nativeObject;
             if (tmp != null)
             {
-                evteno.TComment* p = tmp;
-                p->Destructor();
+                tmp->Destructor();
                 // The size passed to delete must match the 160 bytes of the native comment.
-                Module1.delete((void*)p, 160UL);
+                Module1.delete(tmp, 160UL);
                 nativeObject = null;
             }
         }
@@ -560,7 +556,7 @@ namespace ConnectWrapper
         public bool InTree(long targetTopicID, long sourceTopicID, ILogicalSession logicalSession)
         {
             // Any nonzero native result counts as true.
-            return Module1.inTree(targetTopicID, sourceTopicID, logicalSession.GetNative()) == 0 ? false : true;
+            return Module1.inTree(targetTopicID, sourceTopicID, logicalSession.GetNative()) != 0;
         }
 
         public void LicenseInformation(IntPtr parentHWND)

@@ -17,7 +17,7 @@ public sealed unsafe partial class TopicHandle
         if (pPtr != null)
         {
             Module1.ReleaseTopicPtr(pPtr);
-            Module1.delete((void*)pPtr, 16ul);
+            Module1.delete(pPtr, 16ul);
             pPtr = null;
         }
     }
@@ -50,7 +50,7 @@ public sealed unsafe partial class TopicStoreHandle
         if (pPtr != null)
         {
             Module1.ReleaseTopicStorePtr(pPtr);
-            Module1.delete((void*)pPtr, 16ul);
+            Module1.delete(pPtr, 16ul);
             pPtr = null;
         }
     }
@@ -85,7 +85,7 @@ public sealed unsafe partial class IdentifierHandle
     {
         if (pPtr != null)
         {
-            Module1.delete((void*)pPtr, (ulong)sizeof(std.DualTopicIdentifierPtr));
+            Module1.delete(pPtr, (ulong)sizeof(std.DualTopicIdentifierPtr));
             pPtr = null;
         }
     }

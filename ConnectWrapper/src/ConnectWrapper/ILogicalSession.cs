@@ -55,7 +55,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 ((evteno.ILogicalSession*)tmp)->Destructor();
-                Module1.delete((void*)tmp, (ulong)sizeof(evteno.LogicalSessionRead));
+                Module1.delete(tmp, (ulong)sizeof(evteno.LogicalSessionRead));
                 nativeObject = null;
             }
         }
@@ -75,7 +75,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 ((evteno.ILogicalSession*)tmp)->Destructor();
-                Module1.delete((void*)tmp, (ulong)sizeof(evteno.LogicalSessionWrite));
+                Module1.delete(tmp, (ulong)sizeof(evteno.LogicalSessionWrite));
                 nativeObject = null;
             }
         }

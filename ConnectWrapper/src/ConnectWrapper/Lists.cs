@@ -2,30 +2,27 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
-using System.Windows.Forms;
 namespace ConnectWrapper
 {
-    public class XFileList : System.IDisposable
+    public class XFileList : IDisposable
     {
-        private readonly System.Collections.Generic.List<XFile> items;
+        private readonly List<XFile> items;
 
-        internal XFileList(System.Collections.Generic.List<XFile> items)
+        internal XFileList(List<XFile> items)
         {
             this.items = items;
         }
 
         public XFile GetItem(int index)
         {
-            XFile result = default(XFile);
-            result = items[index];
+            XFile result = items[index];
             GC.KeepAlive(this);
             return result;
         }
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
@@ -38,24 +35,23 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class XFolderList : System.IDisposable
+    public class XFolderList : IDisposable
     {
-        private readonly System.Collections.Generic.List<XFolder> items;
+        private readonly List<XFolder> items;
 
-        internal XFolderList(System.Collections.Generic.List<XFolder> items)
+        internal XFolderList(List<XFolder> items)
         {
             this.items = items;
         }
 
         public XFolder GetItem(int index)
         {
-            XFolder result = default(XFolder);
-            result = items[index];
+            XFolder result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -63,8 +59,7 @@ namespace ConnectWrapper
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
@@ -78,18 +73,17 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class FolderPlaceHolderList : System.IDisposable
+    public class FolderPlaceHolderList : IDisposable
     {
-        private readonly System.Collections.Generic.List<FolderPlaceHolder> items;
+        private readonly List<FolderPlaceHolder> items;
         public FolderPlaceHolder GetItem(int index)
         {
-            FolderPlaceHolder result = default(FolderPlaceHolder);
-            result = items[index];
+            FolderPlaceHolder result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -97,16 +91,14 @@ namespace ConnectWrapper
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
 
-        public System.Collections.Generic.IEnumerator<FolderPlaceHolder> GetEnumerator()
+        public IEnumerator<FolderPlaceHolder> GetEnumerator()
         {
-            System.Collections.Generic.IEnumerator<FolderPlaceHolder> result = default(System.Collections.Generic.IEnumerator<FolderPlaceHolder>);
-            result = (System.Collections.Generic.IEnumerator<FolderPlaceHolder>)((System.Collections.IEnumerable)items).GetEnumerator();
+            IEnumerator<FolderPlaceHolder> result = items.GetEnumerator();
             GC.KeepAlive(this);
             return result;
         }
@@ -119,18 +111,17 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class FilePlaceHolderList : System.IDisposable
+    public class FilePlaceHolderList : IDisposable
     {
-        private readonly System.Collections.Generic.List<FilePlaceHolder> items;
+        private readonly List<FilePlaceHolder> items;
         public FilePlaceHolder GetItem(int index)
         {
-            FilePlaceHolder result = default(FilePlaceHolder);
-            result = items[index];
+            FilePlaceHolder result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -138,16 +129,14 @@ namespace ConnectWrapper
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
 
-        public System.Collections.Generic.IEnumerator<FilePlaceHolder> GetEnumerator()
+        public IEnumerator<FilePlaceHolder> GetEnumerator()
         {
-            System.Collections.Generic.IEnumerator<FilePlaceHolder> result = default(System.Collections.Generic.IEnumerator<FilePlaceHolder>);
-            result = (System.Collections.Generic.IEnumerator<FilePlaceHolder>)((System.Collections.IEnumerable)items).GetEnumerator();
+            IEnumerator<FilePlaceHolder> result = items.GetEnumerator();
             GC.KeepAlive(this);
             return result;
         }
@@ -160,24 +149,23 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class CTopicStoreList : System.IDisposable
+    public class CTopicStoreList : IDisposable
     {
-        private readonly System.Collections.Generic.List<TTopicStore> items;
+        private readonly List<TTopicStore> items;
 
-        internal CTopicStoreList(System.Collections.Generic.List<TTopicStore> items)
+        internal CTopicStoreList(List<TTopicStore> items)
         {
             this.items = items;
         }
 
         public TTopicStore GetItem(int index)
         {
-            TTopicStore result = default(TTopicStore);
-            result = items[index];
+            TTopicStore result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -185,8 +173,7 @@ namespace ConnectWrapper
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
@@ -200,24 +187,23 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class TopicSearchResultList : System.IDisposable
+    public class TopicSearchResultList : IDisposable
     {
-        private readonly System.Collections.Generic.List<TopicSearchResult> items;
+        private readonly List<TopicSearchResult> items;
 
-        internal TopicSearchResultList(System.Collections.Generic.List<TopicSearchResult> items)
+        internal TopicSearchResultList(List<TopicSearchResult> items)
         {
             this.items = items;
         }
 
         public TopicSearchResult GetItem(int index)
         {
-            TopicSearchResult result = default(TopicSearchResult);
-            result = items[index];
+            TopicSearchResult result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -225,8 +211,7 @@ namespace ConnectWrapper
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
@@ -240,24 +225,23 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class XTopicList : System.IDisposable
+    public class XTopicList : IDisposable
     {
-        private readonly System.Collections.Generic.List<XTopic> items;
+        private readonly List<XTopic> items;
 
-        internal XTopicList(System.Collections.Generic.List<XTopic> items)
+        internal XTopicList(List<XTopic> items)
         {
             this.items = items;
         }
 
         public XTopic GetItem(int index)
         {
-            XTopic result = default(XTopic);
-            result = items[index];
+            XTopic result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -265,16 +249,14 @@ namespace ConnectWrapper
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
 
-        public System.Collections.Generic.IEnumerator<XTopic> GetEnumerator()
+        public IEnumerator<XTopic> GetEnumerator()
         {
-            System.Collections.Generic.IEnumerator<XTopic> result = default(System.Collections.Generic.IEnumerator<XTopic>);
-            result = (System.Collections.Generic.IEnumerator<XTopic>)((System.Collections.IEnumerable)items).GetEnumerator();
+            IEnumerator<XTopic> result = items.GetEnumerator();
             GC.KeepAlive(this);
             return result;
         }
@@ -287,24 +269,23 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class CTopicIDList : System.IDisposable
+    public class CTopicIDList : IDisposable
     {
-        private readonly System.Collections.Generic.List<long> items;
+        private readonly List<long> items;
 
-        internal CTopicIDList(System.Collections.Generic.List<long> items)
+        internal CTopicIDList(List<long> items)
         {
             this.items = items;
         }
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
@@ -312,8 +293,7 @@ namespace ConnectWrapper
 
         public long GetItem(int index)
         {
-            long result = default(long);
-            result = items[index];
+            long result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -326,18 +306,17 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }
 
-    public class TCommentList : System.IDisposable
+    public class TCommentList : IDisposable
     {
-        private readonly System.Collections.Generic.List<TComment> items;
+        private readonly List<TComment> items;
         public TComment GetItem(int index)
         {
-            TComment result = default(TComment);
-            result = items[index];
+            TComment result = items[index];
             GC.KeepAlive(this);
             return result;
         }
@@ -345,16 +324,14 @@ namespace ConnectWrapper
 
         public int GetCount()
         {
-            int result = default(int);
-            result = items.Count;
+            int result = items.Count;
             GC.KeepAlive(this);
             return result;
         }
 
-        public System.Collections.Generic.IEnumerator<TComment> GetEnumerator()
+        public IEnumerator<TComment> GetEnumerator()
         {
-            System.Collections.Generic.IEnumerator<TComment> result = default(System.Collections.Generic.IEnumerator<TComment>);
-            result = (System.Collections.Generic.IEnumerator<TComment>)((System.Collections.IEnumerable)items).GetEnumerator();
+            IEnumerator<TComment> result = items.GetEnumerator();
             GC.KeepAlive(this);
             return result;
         }
@@ -367,7 +344,7 @@ namespace ConnectWrapper
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
     }

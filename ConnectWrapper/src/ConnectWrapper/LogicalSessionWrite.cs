@@ -1,10 +1,6 @@
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
-using System.Security;
-using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
-using System.Resources;
 using evteno;
 
 namespace ConnectWrapper

@@ -1,11 +1,7 @@
 using System;
-using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
-using System.Security;
-using System.Runtime.ConstrainedExecution;
 using evteno;
 using ConnectWrapper;
 
@@ -31,7 +27,7 @@ public sealed partial class TopicHandle : IDisposable
         {
             if (!constructed)
             {
-                Module1.delete((void*)storage, 16ul);
+                Module1.delete(storage, 16ul);
             }
         }
         pPtr = created;
@@ -138,14 +134,7 @@ namespace ConnectWrapper
             // set, so repeat calls reach the handle again.
             if (disposing)
             {
-                try
-                {
-                    return;
-                }
-                finally
-                {
-                    ((IDisposable)this.nativeObject).Dispose();
-                }
+                nativeObject.Dispose();
             }
         }
 

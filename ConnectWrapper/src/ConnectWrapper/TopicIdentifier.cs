@@ -1,11 +1,7 @@
 using System;
-using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
-using System.Security;
-using System.Runtime.ConstrainedExecution;
 using evteno;
 using ConnectWrapper;
 
@@ -75,14 +71,7 @@ namespace ConnectWrapper
             // its own finalization instead.
             if (disposing)
             {
-                try
-                {
-                    return;
-                }
-                finally
-                {
-                    ((IDisposable)this.nativeObject).Dispose();
-                }
+                nativeObject.Dispose();
             }
         }
 

@@ -33,7 +33,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 tmp->Destructor();
-                Module1.delete((void*)tmp, (ulong)sizeof(evteno.XFolder));
+                Module1.delete(tmp, (ulong)sizeof(evteno.XFolder));
                 nativeObject = null;
             }
         }
@@ -64,7 +64,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 tmp->Destructor();
-                Module1.delete((void*)tmp, (ulong)sizeof(evteno.XFile));
+                Module1.delete(tmp, (ulong)sizeof(evteno.XFile));
                 nativeObject = null;
             }
         }
@@ -104,7 +104,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 tmp->Destructor();
-                Module1.delete((void*)tmp, (ulong)sizeof(evteno.XTopic));
+                Module1.delete(tmp, (ulong)sizeof(evteno.XTopic));
                 nativeObject = null;
             }
         }
