@@ -36,8 +36,7 @@ namespace Connect.Common
         {
             get
             {
-                ITopicStore topicStore = null;
-                topicStore = EnsureDefaultTopicStore;
+                ITopicStore topicStore = EnsureDefaultTopicStore;
                 if (topicStore == null)
                 {
                     Native.Refresh();
@@ -48,7 +47,7 @@ namespace Connect.Common
         }
 
         /// <summary>
-        /// Resolves the default store from the native default path rather than from TopicStores, so
+        /// Resolves the default store from the native default store ID rather than from TopicStores, so
         /// the LIVE filter does not apply here. Null when the native lookup finds nothing.
         /// </summary>
         public ITopicStore EnsureDefaultTopicStore
@@ -56,9 +55,9 @@ namespace Connect.Common
             get
             {
                 ITopicStore topicStore = null;
-                string sFilePath = Native.GetDefaultWordTopicStore();
-                byte[] ucFileName = Encoding.ASCII.GetBytes(sFilePath);
-                TTopicStore nativeTopicStore = Native.GetTopicStore(ucFileName);
+                string defaultTopicStoreID = Native.GetDefaultWordTopicStore();
+                byte[] topicStoreID = Encoding.ASCII.GetBytes(defaultTopicStoreID);
+                TTopicStore nativeTopicStore = Native.GetTopicStore(topicStoreID);
                 if (nativeTopicStore != null)
                 {
                     topicStore = new TopicStore(nativeTopicStore);
@@ -212,7 +211,7 @@ namespace Connect.Common
         /// <summary>
         /// True only when the topic is in the default store and has no parent (ParentTopicID -1),
         /// i.e. sits at root level. The default store is resolved as FindTopic resolves it, from
-        /// the native default path; without one the topic is not on the default location.
+        /// the native default store ID; without one the topic is not on the default location.
         /// </summary>
         public bool IsOnDefaultLocation(ITopic topic)
         {

@@ -67,9 +67,7 @@ namespace Connect.Common
         public static ListViewItem GetViewItem(TopicSearchResult searchResult)
         {
             // The topic path becomes the second column, after the name.
-            ListViewItem lvItem = new ListViewItem() { Text = searchResult.GetTopicName(), SubItems = { searchResult.GetTopicPath() } };
-
-            return lvItem;
+            return new ListViewItem() { Text = searchResult.GetTopicName(), SubItems = { searchResult.GetTopicPath() } };
 
         }
 

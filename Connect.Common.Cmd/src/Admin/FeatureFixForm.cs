@@ -203,7 +203,7 @@ namespace Connect.Common.Cmd.Admin
          WriteQWord(Values.LOG_Kind, long.MaxValue);
       }
 
-      int ReadDWord(Values value, int defaulValue)
+      int ReadDWord(Values value, int defaultValue)
       {
          RegistryKey connectClientKey;
          int result;
@@ -212,7 +212,7 @@ namespace Connect.Common.Cmd.Admin
 
          if (connectClientKey == null)
          {
-            return defaulValue;
+            return defaultValue;
          }
 
          using (connectClientKey)
@@ -222,7 +222,7 @@ namespace Connect.Common.Cmd.Admin
             data = connectClientKey.GetValue(value.ToString());
             if (data == null)
             {
-               return defaulValue;
+               return defaultValue;
             }
 
             // The cast needs a DWORD value; a value of another registry type throws here.

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Connect.Common;
 
 namespace Connect.Common.Cmd.User
 {
@@ -31,14 +30,14 @@ namespace Connect.Common.Cmd.User
             else
             {
                 Console.Write("Enter support key: ");
-                var ccis = Console.ReadKey(true);
+                var keyInfo = Console.ReadKey(true);
                 // Key match is case-sensitive, unlike the argument check; any other key exits
                 // silently.
-                if (ccis.KeyChar == 'p')
+                if (keyInfo.KeyChar == 'p')
                 {
                     OdbViewAccess();
                 }
-                if (ccis.KeyChar == 'f')
+                if (keyInfo.KeyChar == 'f')
                 {
                     FutureFeatureFix();
                 }
@@ -61,7 +60,6 @@ namespace Connect.Common.Cmd.User
             Console.WriteLine(ViewFileSecurity(comAppData + @"\t4w\.db\tagging.odb-wal"));
             // Keeps the console open until a key is pressed.
             Console.ReadKey(true);
-            return;
         }
 
         /// <summary>
@@ -72,7 +70,7 @@ namespace Connect.Common.Cmd.User
         {
             try
             {
-                System.Text.StringBuilder info = new System.Text.StringBuilder();
+                StringBuilder info = new StringBuilder();
                 info.AppendLine(FileName);
                 System.IO.FileInfo fi = new System.IO.FileInfo(FileName);
 
