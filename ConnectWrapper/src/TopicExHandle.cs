@@ -13,14 +13,14 @@ public unsafe sealed partial class TopicExHandle : IDisposable
     /// </summary>
     public unsafe TopicExHandle(evteno.TTopicEx* t) // Constructors
     {
-        std.TopicExPtr* memory = (std.TopicExPtr*)Module1.@new(16UL);
+        std.TopicExPtr* memory = (std.TopicExPtr*)NativeModule.@new(16UL);
         bool finished = false;
         std.TopicExPtr* result;
         try
         {
             if(memory != null)
             {
-                result = Module1.TopicExPtr_Construct(memory, t);
+                result = NativeModule.TopicExPtr_Construct(memory, t);
                 finished = true;
             }
             else
@@ -35,7 +35,7 @@ public unsafe sealed partial class TopicExHandle : IDisposable
             // so the allocation does not leak.
             if(!finished)
             {
-                Module1.delete(memory, 16UL);
+                NativeModule.delete(memory, 16UL);
             }
         }
         // When the allocation returned null, pPtr stays null and any later member selection

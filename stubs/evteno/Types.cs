@@ -1,6 +1,6 @@
 // Stand-in for the native topic-store engine "evteno" that the original assembly linked in (not
 // available here). These are the engine's native types, as unmanaged structs holding only what the
-// wrapper reads or calls; their memory comes from Module1.@new, as native memory did.
+// wrapper reads or calls; their memory comes from NativeModule.@new, as native memory did.
 using System;
 using System.Runtime.InteropServices;
 
@@ -56,7 +56,7 @@ namespace std
             for (long i = 0; i < Count; i++)
             {
                 Items[i]->Destructor();
-                Module1.delete(Items[i], (ulong)sizeof(evteno.ConnectionInfo));
+                NativeModule.delete(Items[i], (ulong)sizeof(evteno.ConnectionInfo));
             }
             if (Items != null)
             {
@@ -84,7 +84,7 @@ namespace evteno
         /// <summary>Path of a file or folder, or the identifier text of a topic.</summary>
         public IntPtr Target;
 
-        public string TargetText => Module1.ReadString(Target);
+        public string TargetText => NativeModule.ReadString(Target);
 
         /// <summary>0 when the file, folder or topic is there, 1 when it is not.</summary>
         public int GetOutState(ILogicalSession* logicalSession)
@@ -93,7 +93,7 @@ namespace evteno
             {
                 case ConnectionKind.File: return System.IO.File.Exists(TargetText) ? 0 : 1;
                 case ConnectionKind.Folder: return System.IO.Directory.Exists(TargetText) ? 0 : 1;
-                default: return Module1.TopicExists(TargetText, logicalSession) ? 0 : 1;
+                default: return NativeModule.TopicExists(TargetText, logicalSession) ? 0 : 1;
             }
         }
 
@@ -102,13 +102,13 @@ namespace evteno
         {
             fixed (ConnectionInfo* self = &this)
             {
-                Module1.GetItemInfo(self, logicalSession);
+                NativeModule.GetItemInfo(self, logicalSession);
             }
         }
 
         public void Destructor()
         {
-            Module1.FreeString(ref Target);
+            NativeModule.FreeString(ref Target);
         }
     }
 
@@ -173,7 +173,7 @@ namespace evteno
 
         public void Destructor()
         {
-            Module1.FreeString(ref Name);
+            NativeModule.FreeString(ref Name);
         }
     }
 
@@ -186,8 +186,8 @@ namespace evteno
 
         public void Destructor()
         {
-            Module1.FreeString(ref Name);
-            Module1.FreeString(ref File);
+            NativeModule.FreeString(ref Name);
+            NativeModule.FreeString(ref File);
         }
     }
 
@@ -202,17 +202,17 @@ namespace evteno
 
         public void Begin()
         {
-            fixed (ILogicalSession* self = &this) Module1.BeginSession(self);
+            fixed (ILogicalSession* self = &this) NativeModule.BeginSession(self);
         }
 
         public void End()
         {
-            fixed (ILogicalSession* self = &this) Module1.EndSession(self, true);
+            fixed (ILogicalSession* self = &this) NativeModule.EndSession(self, true);
         }
 
         public void Destructor()
         {
-            fixed (ILogicalSession* self = &this) Module1.EndSession(self, false);
+            fixed (ILogicalSession* self = &this) NativeModule.EndSession(self, false);
         }
     }
 

@@ -153,7 +153,7 @@ namespace ConnectWrapper
             {
                 tmp->Destructor();
                 // The size passed to delete must match the 72 bytes of the native object.
-                Module1.delete(tmp, 72UL);
+                NativeModule.delete(tmp, 72UL);
                 nativeObject = null;
             }
         }
@@ -214,7 +214,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 tmp->Destructor();
-                Module1.delete(tmp, 72UL);
+                NativeModule.delete(tmp, 72UL);
                 nativeObject = null;
             }
         }
@@ -327,7 +327,7 @@ namespace ConnectWrapper
             {
                 // The deleting destructor with flag 1 both destroys and frees the object, so no
                 // separate delete follows.
-                Module1.TTopicSearchResult_DeletingDestructor(tmp, 1U);
+                NativeModule.TTopicSearchResult_DeletingDestructor(tmp, 1U);
                 nativeObject = null;
             }
         }
@@ -338,12 +338,12 @@ namespace ConnectWrapper
             return *(long*)nativeObject;
         }
 
-        public string GetTopicName() => Module1.ReadString(nativeObject->Name);
+        public string GetTopicName() => NativeModule.ReadString(nativeObject->Name);
 
         /// <summary>Where the topic is: the names from the store down to its parent.</summary>
-        public string GetTopicPath() => Module1.ReadString(nativeObject->Path);
+        public string GetTopicPath() => NativeModule.ReadString(nativeObject->Path);
 
-        public byte[] TopicStoreID() => System.Text.Encoding.ASCII.GetBytes(Module1.GetID(nativeObject->StoreID));
+        public byte[] TopicStoreID() => System.Text.Encoding.ASCII.GetBytes(NativeModule.GetID(nativeObject->StoreID));
 
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
@@ -374,7 +374,7 @@ namespace ConnectWrapper
 
         public ConnectionInfoListWritable()
         {
-            nativeObject = (std.ConnectionInfoList*)Module1.@new(24UL);
+            nativeObject = (std.ConnectionInfoList*)NativeModule.@new(24UL);
         }
 
         /// <summary>Takes over the native object of the connection.</summary>
@@ -401,7 +401,7 @@ namespace ConnectWrapper
             {
                 tmp->Destructor();
                 // The size passed to delete must match the 24 bytes of the native list.
-                Module1.delete(tmp, 24UL);
+                NativeModule.delete(tmp, 24UL);
                 nativeObject = null;
             }
         }
@@ -450,7 +450,7 @@ namespace ConnectWrapper
             {
                 tmp->Destructor();
                 // The size passed to delete must match the 160 bytes of the native comment.
-                Module1.delete(tmp, 160UL);
+                NativeModule.delete(tmp, 160UL);
                 nativeObject = null;
             }
         }
@@ -492,7 +492,7 @@ namespace ConnectWrapper
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsStoreCompatibleOdb()
         {
-            return Module1.isStoreCompatibleOdb() != 0;
+            return NativeModule.isStoreCompatibleOdb() != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -500,37 +500,37 @@ namespace ConnectWrapper
         {
             // The version arguments are narrowed to int, so values above int.MaxValue wrap before
             // the native check.
-            return Module1.isStoreCompatibleJdb((int)programVersion, (int)storeVersionBegin, (int)storeVersionEnd) != 0;
+            return NativeModule.isStoreCompatibleJdb((int)programVersion, (int)storeVersionBegin, (int)storeVersionEnd) != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsStoreCompatibleAdb(long programVersion, long storeVersionBegin, long storeVersionEnd)
         {
-            return Module1.isStoreCompatibleAdb((int)programVersion, (int)storeVersionBegin, (int)storeVersionEnd) != 0;
+            return NativeModule.isStoreCompatibleAdb((int)programVersion, (int)storeVersionBegin, (int)storeVersionEnd) != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool CheckStoresCorrectPermissions()
         {
-            return Module1.checkStoresCorrectPermissions() != 0;
+            return NativeModule.checkStoresCorrectPermissions() != 0;
         }
 
         // Routines related to refreshes
         public void Refresh()
         {
-            Module1.refreshDatabaseCaches();
+            NativeModule.refreshDatabaseCaches();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IFileOperationHook_obsolete()
         {
-            return Module1.HookIFileOperation() != 0;
+            return NativeModule.HookIFileOperation() != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IFileOperationUnhook_obsolete()
         {
-            return Module1.UnhookIFileOperation() != 0;
+            return NativeModule.UnhookIFileOperation() != 0;
         }
 
         public void SetDefaultWordTopicStore(string defaultTopicStore)
@@ -556,12 +556,12 @@ namespace ConnectWrapper
         public bool InTree(long targetTopicID, long sourceTopicID, ILogicalSession logicalSession)
         {
             // Any nonzero native result counts as true.
-            return Module1.inTree(targetTopicID, sourceTopicID, logicalSession.GetNative()) != 0;
+            return NativeModule.inTree(targetTopicID, sourceTopicID, logicalSession.GetNative()) != 0;
         }
 
         public void LicenseInformation(IntPtr parentHWND)
         {
-            Module1.licenseInformationDisplay((HWND__*)parentHWND.ToPointer());
+            NativeModule.licenseInformationDisplay((HWND__*)parentHWND.ToPointer());
         }
 
         public int Actions_AddTopic(TTopic pTopic, string name, out long topicID, ILogicalSession logicalSession)
@@ -636,63 +636,63 @@ namespace ConnectWrapper
         {
             // The native status code is returned as is, without being checked or turned into an
             // exception.
-            return Module1.Comment_File_Delete(id, logicalSession.GetNative());
+            return NativeModule.Comment_File_Delete(id, logicalSession.GetNative());
         }
 
         public int Comment_Folder_Delete(long id, ILogicalSession logicalSession)
         {
-            return Module1.Comment_Folder_Delete(id, logicalSession.GetNative());
+            return NativeModule.Comment_Folder_Delete(id, logicalSession.GetNative());
         }
 
         public int Comment_Topic_Delete(long id, ILogicalSession logicalSession)
         {
-            return Module1.Comment_Topic_Delete(id, logicalSession.GetNative());
+            return NativeModule.Comment_Topic_Delete(id, logicalSession.GetNative());
         }
 
         //Begin place holder administration functions
         public int ForceSingleFolderPlaceHolders(ILogicalSession logicalSession)
         {
-            return Module1.ForceSingleFolderPlaceHolders(logicalSession.GetNative());
+            return NativeModule.ForceSingleFolderPlaceHolders(logicalSession.GetNative());
         }
 
         public int ForceSingleFilePlaceHolders(ILogicalSession logicalSession)
         {
-            return Module1.ForceSingleFilePlaceHolders(logicalSession.GetNative());
+            return NativeModule.ForceSingleFilePlaceHolders(logicalSession.GetNative());
         }
 
         public int DAL_ResetFolderVolume(long oldVolumeBaseID, long newVolumeBaseID, ILogicalSession logicalSession)
         {
             // Remaps folder references from the old volume base ID to the new one within the given
             // session.
-            return Module1.DAL_ResetFolderVolume(oldVolumeBaseID, newVolumeBaseID, logicalSession.GetNative());
+            return NativeModule.DAL_ResetFolderVolume(oldVolumeBaseID, newVolumeBaseID, logicalSession.GetNative());
         }
 
         // Used to update references to a VolumeBaseID from a different database version.
         public int DAL_ResetFileVolume(long oldVolumeBaseID, long newVolumeBaseID, ILogicalSession logicalSession)
         {
-            return Module1.DAL_ResetFileVolume(oldVolumeBaseID, newVolumeBaseID, logicalSession.GetNative());
+            return NativeModule.DAL_ResetFileVolume(oldVolumeBaseID, newVolumeBaseID, logicalSession.GetNative());
         }
 
         public int DAL_DeleteVolumeBase(long oldVolumeBaseID, ILogicalSession logicalSession)
         {
-            return Module1.DAL_DeleteVolumeBase(oldVolumeBaseID, logicalSession.GetNative());
+            return NativeModule.DAL_DeleteVolumeBase(oldVolumeBaseID, logicalSession.GetNative());
         }
 
         public int DAL_DelVolumeBaseAlternative(long iVolumeBaseAlternativeID, ILogicalSession logicalSession)
         {
-            return Module1.DAL_DelVolumeBaseAlternative(iVolumeBaseAlternativeID, logicalSession.GetNative());
+            return NativeModule.DAL_DelVolumeBaseAlternative(iVolumeBaseAlternativeID, logicalSession.GetNative());
         }
 	
         // Begin Unit Testing Additions
         public void UNITTEST_LogicalSessionWrite_DelayBetweenCommit(long milliseconds)
         {
             // Exposes native commit timing to tests; the value is forwarded without a range check.
-            Module1.LogicalSessionWrite_DelayBetweenCommit(milliseconds);
+            NativeModule.LogicalSessionWrite_DelayBetweenCommit(milliseconds);
         }
 
         public void UNITTEST_RefreshCaches()
         {
-            Module1.refreshCaches();
+            NativeModule.refreshCaches();
         }
         // End Unit Testing Additions
 

@@ -12,59 +12,59 @@ namespace ConnectWrapper
 
         public int Actions_AddTopic(TTopic pTopic, string name, out long topicID, int mode, ILogicalSession logicalSession)
         {
-            return Module1.AddTopic(pTopic.GetNative(), name, out topicID, logicalSession.GetNative());
+            return NativeModule.AddTopic(pTopic.GetNative(), name, out topicID, logicalSession.GetNative());
         }
 
         /// <summary>Connects each item (a file or folder path, or a topic as text) to each topic in lines.</summary>
         public int Actions_PerformPaste(List<string> items, List<string> lines, int mode, int noUI, ILogicalSession logicalSession)
         {
-            return Module1.PerformPaste(items, lines, mode, noUI, logicalSession.GetNative());
+            return NativeModule.PerformPaste(items, lines, mode, noUI, logicalSession.GetNative());
         }
 
         public int Actions_RemoveTopicConnections(TopicIdentifier memTopic, ConnectionInfoListWritable connections, int mode, ILogicalSession logicalSession)
         {
-            return Module1.RemoveTopicConnections(StoreID(memTopic.TopicStoreUUID), memTopic.TopicID, connections.GetNative(), mode, logicalSession.GetNative());
+            return NativeModule.RemoveTopicConnections(StoreID(memTopic.TopicStoreUUID), memTopic.TopicID, connections.GetNative(), mode, logicalSession.GetNative());
         }
 
         public int Actions_RemoveFileConnections(string memFile, ConnectionInfoListWritable connections, int mode, ILogicalSession logicalSession)
         {
-            return Module1.RemoveFileConnections(memFile, connections.GetNative(), mode, logicalSession.GetNative());
+            return NativeModule.RemoveFileConnections(memFile, connections.GetNative(), mode, logicalSession.GetNative());
         }
 
         public int Actions_RenameTopic(TTopic pTopic, int mode, ILogicalSession logicalSession)
         {
-            return Module1.UpdateTopic(pTopic.GetNative(), "Name", pTopic.Name, logicalSession.GetNative());
+            return NativeModule.UpdateTopic(pTopic.GetNative(), "Name", pTopic.Name, logicalSession.GetNative());
         }
 
         public int Actions_ChangeTopicIcon(TTopic pTopic, int mode, ILogicalSession logicalSession)
         {
-            return Module1.UpdateTopic(pTopic.GetNative(), "Icon", pTopic.Icon, logicalSession.GetNative());
+            return NativeModule.UpdateTopic(pTopic.GetNative(), "Icon", pTopic.Icon, logicalSession.GetNative());
         }
 
         public int Actions_ChangeTopicSubType(TTopic pTopic, int mode, ILogicalSession logicalSession)
         {
-            return Module1.UpdateTopic(pTopic.GetNative(), "SubType", pTopic.SubType, logicalSession.GetNative());
+            return NativeModule.UpdateTopic(pTopic.GetNative(), "SubType", pTopic.SubType, logicalSession.GetNative());
         }
 
         public int Actions_DeleteTopic(TTopic pTopic, ILogicalSession logicalSession)
         {
-            return Module1.DeleteTopic(pTopic.GetNative(), logicalSession.GetNative());
+            return NativeModule.DeleteTopic(pTopic.GetNative(), logicalSession.GetNative());
         }
 
         public int Actions_RenameTopicStore(byte[] topicStoreID, string name, ILogicalSession logicalSession)
         {
-            return Module1.RenameTopicStore(StoreID(topicStoreID), name, logicalSession.GetNative());
+            return NativeModule.RenameTopicStore(StoreID(topicStoreID), name, logicalSession.GetNative());
         }
 
         // Registers the store file db as a topic store.
         public int Actions_Import(string db, int mode, ILogicalSession logicalSession)
         {
-            return Module1.Import(db, logicalSession.GetNative());
+            return NativeModule.Import(db, logicalSession.GetNative());
         }
 
         public void LoadStringResource(string dllPath, int languageID)
         {
-            Module1.LoadStringResource(dllPath, languageID);
+            NativeModule.LoadStringResource(dllPath, languageID);
         }
 
         // Reads what SetDefaultWordTopicStore writes; empty when nothing was set.
@@ -76,10 +76,10 @@ namespace ConnectWrapper
             }
         }
 
-        static TTopicStore NewTopicStore(Module1.StoreRow store)
+        static TTopicStore NewTopicStore(NativeModule.StoreRow store)
         {
-            var native = (evteno.TTopicStore*)Module1.@new((ulong)sizeof(evteno.TTopicStore));
-            Module1.FillStore(native, store);
+            var native = (evteno.TTopicStore*)NativeModule.@new((ulong)sizeof(evteno.TTopicStore));
+            NativeModule.FillStore(native, store);
             return new TTopicStore(native);
         }
 
@@ -87,38 +87,38 @@ namespace ConnectWrapper
         public TTopicStore GetTopicStore(byte[] topicStoreID)
         {
             string id = StoreID(topicStoreID);
-            Module1.StoreRow store = Module1.LoadStores().FirstOrDefault(s => s.ID == id);
+            NativeModule.StoreRow store = NativeModule.LoadStores().FirstOrDefault(s => s.ID == id);
             return store == null ? null : NewTopicStore(store);
         }
 
         public int GetTopicStores(out CTopicStoreList topicStores)
         {
-            topicStores = new CTopicStoreList(Module1.LoadStores().Select(NewTopicStore).ToList());
+            topicStores = new CTopicStoreList(NativeModule.LoadStores().Select(NewTopicStore).ToList());
             return 0;
         }
 
         // Returns 0 when found.
         public int GetTopic(byte[] topicStoreID, long topicID, TTopic topic, ILogicalSession logicalSession)
         {
-            return Module1.GetTopic(StoreID(topicStoreID), topicID, topic.GetNative(), logicalSession.GetNative());
+            return NativeModule.GetTopic(StoreID(topicStoreID), topicID, topic.GetNative(), logicalSession.GetNative());
         }
 
         public int GetRoot(byte[] topicStoreID, TTopic topic, ILogicalSession logicalSession)
         {
-            return Module1.GetRoot(StoreID(topicStoreID), topic.GetNative(), logicalSession.GetNative());
+            return NativeModule.GetRoot(StoreID(topicStoreID), topic.GetNative(), logicalSession.GetNative());
         }
 
         // The topic IDs from the store's root down to the topic.
         public int GetTopicPath(byte[] topicStoreID, long topicID, out List<long> path, ILogicalSession logicalSession)
         {
             path = new List<long>();
-            return Module1.GetTopicPath(StoreID(topicStoreID), topicID, path, logicalSession.GetNative());
+            return NativeModule.GetTopicPath(StoreID(topicStoreID), topicID, path, logicalSession.GetNative());
         }
 
         public int GetChildren(byte[] topicStoreID, long topicID, out CTopicIDList children, ILogicalSession logicalSession)
         {
             var ids = new List<long>();
-            int result = Module1.GetChildren(StoreID(topicStoreID), topicID, ids, logicalSession.GetNative());
+            int result = NativeModule.GetChildren(StoreID(topicStoreID), topicID, ids, logicalSession.GetNative());
             children = new CTopicIDList(ids);
             return result;
         }
@@ -126,7 +126,7 @@ namespace ConnectWrapper
         public int GetSearchTopics(byte[] topicStoreID, string nameToSearch, out TopicSearchResultList results, ILogicalSession logicalSession)
         {
             var found = new List<IntPtr>();
-            int result = Module1.SearchTopics(StoreID(topicStoreID), nameToSearch, found, logicalSession.GetNative());
+            int result = NativeModule.SearchTopics(StoreID(topicStoreID), nameToSearch, found, logicalSession.GetNative());
             results = new TopicSearchResultList(found.Select(p => new TopicSearchResult((evteno.TTopicSearchResult*)p)).ToList());
             return result;
         }
@@ -135,7 +135,7 @@ namespace ConnectWrapper
         public int GetConnections(TopicIdentifier topic, out XFileList files, out XFolderList folders, out XTopicList topics, ILogicalSession logicalSession)
         {
             var found = new List<IntPtr>();
-            int result = Module1.GetConnections(StoreID(topic.TopicStoreUUID), topic.TopicID, found, logicalSession.GetNative());
+            int result = NativeModule.GetConnections(StoreID(topic.TopicStoreUUID), topic.TopicID, found, logicalSession.GetNative());
             var fileItems = new List<XFile>();
             var folderItems = new List<XFolder>();
             var topicItems = new List<XTopic>();
@@ -159,8 +159,8 @@ namespace ConnectWrapper
         public StoreNotAccessibleInfo GetStoreNotAccessibleInfo(byte[] topicStoreID)
         {
             string id = StoreID(topicStoreID);
-            Module1.StoreRow store = Module1.LoadStores().FirstOrDefault(s => s.ID == id);
-            if (store == null || store.State == Module1.LIVE)
+            NativeModule.StoreRow store = NativeModule.LoadStores().FirstOrDefault(s => s.ID == id);
+            if (store == null || store.State == NativeModule.LIVE)
             {
                 return null;
             }

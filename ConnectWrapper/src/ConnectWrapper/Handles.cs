@@ -16,8 +16,8 @@ public sealed unsafe partial class TopicHandle
     {
         if (pPtr != null)
         {
-            Module1.ReleaseTopicPtr(pPtr);
-            Module1.delete(pPtr, 16ul);
+            NativeModule.ReleaseTopicPtr(pPtr);
+            NativeModule.delete(pPtr, 16ul);
             pPtr = null;
         }
     }
@@ -35,7 +35,7 @@ public sealed unsafe partial class TopicStoreHandle
     {
         if (impl != pPtr->Ptr)
         {
-            Module1.ReleaseTopicStorePtr(pPtr);
+            NativeModule.ReleaseTopicStorePtr(pPtr);
             pPtr->Ptr = impl;
         }
         GC.KeepAlive(this);
@@ -49,8 +49,8 @@ public sealed unsafe partial class TopicStoreHandle
     {
         if (pPtr != null)
         {
-            Module1.ReleaseTopicStorePtr(pPtr);
-            Module1.delete(pPtr, 16ul);
+            NativeModule.ReleaseTopicStorePtr(pPtr);
+            NativeModule.delete(pPtr, 16ul);
             pPtr = null;
         }
     }
@@ -60,8 +60,8 @@ public sealed unsafe partial class IdentifierHandle
 {
     public IdentifierHandle(byte[] topicStoreUUID, long topicID)
     {
-        pPtr = (std.DualTopicIdentifierPtr*)Module1.@new((ulong)sizeof(std.DualTopicIdentifierPtr));
-        Module1.SetID(pPtr->StoreID, System.Text.Encoding.ASCII.GetString(topicStoreUUID ?? new byte[0]));
+        pPtr = (std.DualTopicIdentifierPtr*)NativeModule.@new((ulong)sizeof(std.DualTopicIdentifierPtr));
+        NativeModule.SetID(pPtr->StoreID, System.Text.Encoding.ASCII.GetString(topicStoreUUID ?? new byte[0]));
         pPtr->TopicID = topicID;
     }
 
@@ -85,7 +85,7 @@ public sealed unsafe partial class IdentifierHandle
     {
         if (pPtr != null)
         {
-            Module1.delete(pPtr, (ulong)sizeof(std.DualTopicIdentifierPtr));
+            NativeModule.delete(pPtr, (ulong)sizeof(std.DualTopicIdentifierPtr));
             pPtr = null;
         }
     }

@@ -45,8 +45,8 @@ namespace ConnectWrapper
     {
         public LogicalSessionRead()
         {
-            nativeObject = (evteno.LogicalSessionRead*)Module1.@new((ulong)sizeof(evteno.LogicalSessionRead));
-            Module1.InitSession((evteno.ILogicalSession*)nativeObject, false);
+            nativeObject = (evteno.LogicalSessionRead*)NativeModule.@new((ulong)sizeof(evteno.LogicalSessionRead));
+            NativeModule.InitSession((evteno.ILogicalSession*)nativeObject, false);
         }
 
         private void FreeNativeResources()
@@ -55,7 +55,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 ((evteno.ILogicalSession*)tmp)->Destructor();
-                Module1.delete(tmp, (ulong)sizeof(evteno.LogicalSessionRead));
+                NativeModule.delete(tmp, (ulong)sizeof(evteno.LogicalSessionRead));
                 nativeObject = null;
             }
         }
@@ -65,8 +65,8 @@ namespace ConnectWrapper
     {
         public LogicalSessionWrite()
         {
-            nativeObject = (evteno.LogicalSessionWrite*)Module1.@new((ulong)sizeof(evteno.LogicalSessionWrite));
-            Module1.InitSession((evteno.ILogicalSession*)nativeObject, true);
+            nativeObject = (evteno.LogicalSessionWrite*)NativeModule.@new((ulong)sizeof(evteno.LogicalSessionWrite));
+            NativeModule.InitSession((evteno.ILogicalSession*)nativeObject, true);
         }
 
         private void FreeNativeResources()
@@ -75,7 +75,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 ((evteno.ILogicalSession*)tmp)->Destructor();
-                Module1.delete(tmp, (ulong)sizeof(evteno.LogicalSessionWrite));
+                NativeModule.delete(tmp, (ulong)sizeof(evteno.LogicalSessionWrite));
                 nativeObject = null;
             }
         }

@@ -56,7 +56,7 @@ namespace ConnectWrapper
 	  {
 		// The native call borrows the Flap pointer; KeepAlive keeps this wrapper, and so its
 		// handle, from being finalized before the icon is returned.
-		HICON__ * result = Module1.GetFlapSmallIcon(nativeObject.op_MemberSelection());
+		HICON__ * result = NativeModule.GetFlapSmallIcon(nativeObject.op_MemberSelection());
 		GC.KeepAlive(this);
 		return result;
 	  }

@@ -13,21 +13,21 @@ public sealed partial class TopicHandle : IDisposable
     {
         // A 16-byte native block is allocated first and filled by the create call; the same size
         // must be passed to delete.
-        std.TopicPtr* storage = (std.TopicPtr*)Module1.@new(16ul);
+        std.TopicPtr* storage = (std.TopicPtr*)NativeModule.@new(16ul);
         bool constructed = false;
         std.TopicPtr* created;
         // If the create call throws, constructed stays false and the finally frees the raw block,
         // so no storage leaks. A null allocation leaves pPtr null.
         try
         {
-            created = storage != null ? Module1.CreateTopicPtr(storage, t) : null;
+            created = storage != null ? NativeModule.CreateTopicPtr(storage, t) : null;
             constructed = true;
         }
         finally
         {
             if (!constructed)
             {
-                Module1.delete(storage, 16ul);
+                NativeModule.delete(storage, 16ul);
             }
         }
         pPtr = created;
@@ -75,7 +75,7 @@ namespace ConnectWrapper
         
         private readonly TopicHandle nativeObject;
 
-        public unsafe TTopic() : this(Module1.NewTopic())
+        public unsafe TTopic() : this(NativeModule.NewTopic())
         {
         }
 
@@ -88,8 +88,8 @@ namespace ConnectWrapper
 
         public unsafe byte[] TopicStoreID
         {
-            get { return System.Text.Encoding.ASCII.GetBytes(Module1.GetID(GetNative()->StoreID)); }
-            set { Module1.SetID(GetNative()->StoreID, System.Text.Encoding.ASCII.GetString(value)); }
+            get { return System.Text.Encoding.ASCII.GetBytes(NativeModule.GetID(GetNative()->StoreID)); }
+            set { NativeModule.SetID(GetNative()->StoreID, System.Text.Encoding.ASCII.GetString(value)); }
         }
 
         public unsafe long TopicID
@@ -103,8 +103,8 @@ namespace ConnectWrapper
 
         public unsafe string Name
         {
-            get { return Module1.ReadString(GetNative()->Name); }
-            set { Module1.ReplaceString(ref GetNative()->Name, value); }
+            get { return NativeModule.ReadString(GetNative()->Name); }
+            set { NativeModule.ReplaceString(ref GetNative()->Name, value); }
         }
 
         public unsafe int Icon

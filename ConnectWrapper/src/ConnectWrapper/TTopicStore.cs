@@ -13,21 +13,21 @@ public sealed partial class TopicStoreHandle : IDisposable
     {
         // A 16-byte native block is allocated first and filled by the create call; the same size
         // must be passed to delete.
-        std.TopicStorePtr* storage = (std.TopicStorePtr*)Module1.@new(16ul);
+        std.TopicStorePtr* storage = (std.TopicStorePtr*)NativeModule.@new(16ul);
         bool constructed = false;
         std.TopicStorePtr* created;
         // If the create call throws, constructed stays false and the finally frees the raw block,
         // so no storage leaks. A null allocation leaves pPtr null.
         try
         {
-            created = storage != null ? Module1.CreateTopicStorePtr(storage, t) : null;
+            created = storage != null ? NativeModule.CreateTopicStorePtr(storage, t) : null;
             constructed = true;
         }
         finally
         {
             if (!constructed)
             {
-                Module1.delete(storage, 16ul);
+                NativeModule.delete(storage, 16ul);
             }
         }
         pPtr = created;
@@ -88,8 +88,8 @@ namespace ConnectWrapper
 
         public enum TopicStoreState
         {
-            LIVE = Module1.LIVE,
-            NOTACCESSIBLE = Module1.NOTACCESSIBLE,
+            LIVE = NativeModule.LIVE,
+            NOTACCESSIBLE = NativeModule.NOTACCESSIBLE,
         }
 
         internal unsafe TTopicStore(evteno.TTopicStore* store)
@@ -97,9 +97,9 @@ namespace ConnectWrapper
             nativeObject = new TopicStoreHandle(store);
         }
 
-        public unsafe byte[] TopicStoreID => System.Text.Encoding.ASCII.GetBytes(Module1.GetID(nativeObject.op_MemberSelection()->StoreID));
+        public unsafe byte[] TopicStoreID => System.Text.Encoding.ASCII.GetBytes(NativeModule.GetID(nativeObject.op_MemberSelection()->StoreID));
 
-        public unsafe string Name => Module1.ReadString(nativeObject.op_MemberSelection()->Name);
+        public unsafe string Name => NativeModule.ReadString(nativeObject.op_MemberSelection()->Name);
 
         public unsafe TopicStoreState State => (TopicStoreState)nativeObject.op_MemberSelection()->State;
 

@@ -51,7 +51,7 @@ namespace ConnectWrapper
             nativeObject = new IdentifierHandle(topicStoreUUID, topicID);
         }
 
-        public unsafe byte[] TopicStoreUUID => System.Text.Encoding.ASCII.GetBytes(Module1.GetID(nativeObject.op_MemberSelection()->StoreID));
+        public unsafe byte[] TopicStoreUUID => System.Text.Encoding.ASCII.GetBytes(NativeModule.GetID(nativeObject.op_MemberSelection()->StoreID));
 
         public unsafe long TopicID => nativeObject.op_MemberSelection()->TopicID;
 

@@ -12,7 +12,7 @@ namespace ConnectWrapper
     {
         public XFolder(string path)
         {
-            nativeObject = (evteno.XFolder*)Module1.NewConnection(ConnectionKind.Folder, path);
+            nativeObject = (evteno.XFolder*)NativeModule.NewConnection(ConnectionKind.Folder, path);
         }
 
         internal XFolder(evteno.XFolder* folder)
@@ -33,7 +33,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 tmp->Destructor();
-                Module1.delete(tmp, (ulong)sizeof(evteno.XFolder));
+                NativeModule.delete(tmp, (ulong)sizeof(evteno.XFolder));
                 nativeObject = null;
             }
         }
@@ -43,7 +43,7 @@ namespace ConnectWrapper
     {
         public XFile(string path)
         {
-            nativeObject = (evteno.XFile*)Module1.NewConnection(ConnectionKind.File, path);
+            nativeObject = (evteno.XFile*)NativeModule.NewConnection(ConnectionKind.File, path);
         }
 
         internal XFile(evteno.XFile* file)
@@ -64,7 +64,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 tmp->Destructor();
-                Module1.delete(tmp, (ulong)sizeof(evteno.XFile));
+                NativeModule.delete(tmp, (ulong)sizeof(evteno.XFile));
                 nativeObject = null;
             }
         }
@@ -74,7 +74,7 @@ namespace ConnectWrapper
     {
         public XTopic(TopicIdentifier topic)
         {
-            nativeObject = (evteno.XTopic*)Module1.NewConnection(ConnectionKind.Topic, topic.ToString());
+            nativeObject = (evteno.XTopic*)NativeModule.NewConnection(ConnectionKind.Topic, topic.ToString());
         }
 
         internal XTopic(evteno.XTopic* topic)
@@ -93,7 +93,7 @@ namespace ConnectWrapper
             {
                 string storeID;
                 long topicID;
-                Module1.ParseTopic(nativeObject->Info.TargetText, out storeID, out topicID);
+                NativeModule.ParseTopic(nativeObject->Info.TargetText, out storeID, out topicID);
                 return new TopicIdentifier(System.Text.Encoding.ASCII.GetBytes(storeID), topicID);
             }
         }
@@ -104,7 +104,7 @@ namespace ConnectWrapper
             if (tmp != null)
             {
                 tmp->Destructor();
-                Module1.delete(tmp, (ulong)sizeof(evteno.XTopic));
+                NativeModule.delete(tmp, (ulong)sizeof(evteno.XTopic));
                 nativeObject = null;
             }
         }

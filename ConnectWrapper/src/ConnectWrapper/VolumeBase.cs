@@ -14,21 +14,21 @@ public sealed partial class VolumeBaseMapHandle : IDisposable
     {
         // A 16-byte native block is allocated first and filled by the create call; the same size
         // must be passed to delete.
-        std.VolumeBaseMapPtr* storage = (std.VolumeBaseMapPtr*)Module1.@new(16ul);
+        std.VolumeBaseMapPtr* storage = (std.VolumeBaseMapPtr*)NativeModule.@new(16ul);
         bool constructed = false;
         std.VolumeBaseMapPtr* created;
         // If the create call throws, constructed stays false and the finally frees the raw block,
         // so no storage leaks. A null allocation leaves pPtr null.
         try
         {
-            created = storage != null ? Module1.CreateVolumeBaseMapPtr(storage, t) : null;
+            created = storage != null ? NativeModule.CreateVolumeBaseMapPtr(storage, t) : null;
             constructed = true;
         }
         finally
         {
             if (!constructed)
             {
-                Module1.delete(storage, 16ul);
+                NativeModule.delete(storage, 16ul);
             }
         }
         pPtr = created;

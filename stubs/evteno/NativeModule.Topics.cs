@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using Mono.Data.Sqlite;
 
-internal static unsafe partial class Module1
+internal static unsafe partial class NativeModule
 {
     internal const int LIVE = 0;
     internal const int NOTACCESSIBLE = 1;

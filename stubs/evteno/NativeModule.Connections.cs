@@ -7,7 +7,7 @@ using System.Linq;
 using Mono.Data.Sqlite;
 using evteno;
 
-internal static unsafe partial class Module1
+internal static unsafe partial class NativeModule
 {
     /// <summary>A topic as text: the store ID, a backslash, the topic ID.</summary>
     internal static bool ParseTopic(string text, out string storeID, out long topicID)

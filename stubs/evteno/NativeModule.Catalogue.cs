@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 using System.Data;
 using Mono.Data.Sqlite;
 
-internal static unsafe partial class Module1
+internal static unsafe partial class NativeModule
 {
     internal const int OK = 0;
     internal const int NotFound = 1;

@@ -5,7 +5,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-internal static unsafe partial class Module1
+internal static unsafe partial class NativeModule
 {
     internal static void* @new(ulong size)
     {

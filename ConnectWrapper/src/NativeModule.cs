@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 #pragma warning disable CS0109 // Das Element verfügt über eine neue Deklaration, die keine 'new'-Änderung ist.
 
-internal partial class Module1
+internal partial class NativeModule
 {
     internal static unsafe void* PlacementNew(ulong _Size, void* _Where)
     {
