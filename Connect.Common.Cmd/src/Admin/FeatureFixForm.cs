@@ -106,7 +106,7 @@ namespace Connect.Common.Cmd.Admin
 
          foreach (Control controlGroup in groupBoxLog.Controls)
          {
-            if (controlGroup is System.Windows.Forms.GroupBox)
+            if (controlGroup is GroupBox)
             {
                // long.Parse throws if any group box in groupBoxLog, or any radio button in it, has
                // no numeric Tag.
@@ -187,7 +187,7 @@ namespace Connect.Common.Cmd.Admin
          long value = 0;
          foreach (Control controlGroup in groupBoxLog.Controls)
          {
-            if (controlGroup is System.Windows.Forms.GroupBox)
+            if (controlGroup is GroupBox)
             {
                foreach (Control control in controlGroup.Controls)
                {
